@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace PeldeNia
+{
+    class EncDec
+    {
+        // ENCRYPT A BYTE ARRAY
+        public static byte[] Encrypt(byte[] clearData, byte[] Key, byte[] IV)
+        {
+            MemoryStream ms = new MemoryStream();
+            Rijndael alg = Rijndael.Create();
+            alg.Key = Key;
+            alg.IV = IV;
+            CryptoStream cs = new CryptoStream(ms, alg.CreateEncryptor(), CryptoStreamMode.Write);
+            cs.Write(clearData, 0, clearData.Length);
+            cs.Close();
+            byte[] encryptedData = ms.ToArray();
+            return encryptedData;
+        }
+
+        // ENCRYPT A STRING
+        public static string Encrypt(string clearText, string Password)
+        {
+            byte[] clearBytes = Encoding.Unicode.GetBytes(clearText);
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            byte[] encryptedData = Encrypt(clearBytes, pdb.GetBytes(32), pdb.GetBytes(16));
+            return Convert.ToBase64String(encryptedData);
+        }
+
+        // ENCRYPT A BYTE ARRAY
+        public static byte[] Encrypt(byte[] clearData, string Password)
+        {
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            return Encrypt(clearData, pdb.GetBytes(32), pdb.GetBytes(16));
+        }
+
+        // ENCRYPT A FILE
+        public static void Encrypt(string fileIn, string fileOut, string Password)
+        {
+            FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
+            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            Rijndael alg = Rijndael.Create();
+            alg.Key = pdb.GetBytes(32);
+            alg.IV = pdb.GetBytes(16);
+            CryptoStream cs = new CryptoStream(fsOut, alg.CreateEncryptor(), CryptoStreamMode.Write);
+            int bufferLen = 4096;
+            byte[] buffer = new byte[bufferLen];
+            int bytesRead;
+            do
+            {
+                bytesRead = fsIn.Read(buffer, 0, bufferLen);
+                cs.Write(buffer, 0, bytesRead);
+            } while (bytesRead != 0);
+            cs.Close();
+            fsIn.Close();
+        }
+
+        // DECRYPT A BYTE ARRAY
+        public static byte[] Decrypt(byte[] cipherData, byte[] Key, byte[] IV)
+        {
+            MemoryStream ms = new MemoryStream();
+            Rijndael alg = Rijndael.Create();
+            alg.Key = Key;
+            alg.IV = IV;
+            CryptoStream cs = new CryptoStream(ms, alg.CreateDecryptor(), CryptoStreamMode.Write);
+            cs.Write(cipherData, 0, cipherData.Length);
+            cs.Close();
+            byte[] decryptedData = ms.ToArray();
+            return decryptedData;
+        }
+
+        // DECRYPT A STRING
+        public static string Decrypt(string cipherText, string Password)
+        {
+            byte[] cipherBytes = Convert.FromBase64String(cipherText);
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            byte[] decryptedData = Decrypt(cipherBytes, pdb.GetBytes(32), pdb.GetBytes(16));
+            return System.Text.Encoding.Unicode.GetString(decryptedData);
+        }
+
+        // DECRYPT A BYTE ARRAY
+        public static byte[] Decrypt(byte[] cipherData, string Password)
+        {
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            return Decrypt(cipherData, pdb.GetBytes(32), pdb.GetBytes(16));
+        }
+
+        // DECRYPT A FILE
+        public static void Decrypt(string fileIn, string fileOut, string Password)
+        {
+            FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
+            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
+            Rijndael alg = Rijndael.Create();
+            alg.Key = pdb.GetBytes(32);
+            alg.IV = pdb.GetBytes(16);
+            CryptoStream cs = new CryptoStream(fsOut, alg.CreateDecryptor(), CryptoStreamMode.Write);
+            int bufferLen = 4096;
+            byte[] buffer = new byte[bufferLen];
+            int bytesRead;
+            do
+            {
+                bytesRead = fsIn.Read(buffer, 0, bufferLen);
+                cs.Write(buffer, 0, bytesRead);
+            } while (bytesRead != 0);
+            cs.Close();
+            fsIn.Close();
+        }
+    }
+}
