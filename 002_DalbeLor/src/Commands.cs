@@ -21,7 +21,7 @@ namespace DalbeLor
     public class Commands : IExtensionApplication
     {
         private Editor ed;
-        Hashtable ht;
+        Hashtable ht = new Hashtable();
         bool modification_inprogress;
         bool add_inprogress;
         private string currentLispFirstLine;
@@ -56,18 +56,18 @@ namespace DalbeLor
         }
 
         /// <summary>
-        /// Reads configPath from the config file belonging to ixderoelui.dll in this assembly's
-        /// folder. The key must exist, or Initialize throws.
+        /// Reads configPath from the plug-in's own config file, DalbeLor.dll.config next to this
+        /// assembly. The key must exist, or Initialize throws.
         /// </summary>
         public void Initialize()
         {
             FileInfo currentDirectory = new FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            Configuration config = ConfigurationManager.OpenExeConfiguration(currentDirectory.Directory.FullName + "\\caddirektelui.dll");
+            Configuration config = ConfigurationManager.OpenExeConfiguration(currentDirectory.FullName);
 
-            // get the current path from the ixderoelui.dll.config
+            // get the current path from the DalbeLor.dll.config
             iutility.GblVal.AppPath = config.AppSettings.Settings["configPath"].Value;
 
-            GblVal.configFilename = iutility.GblVal.AppPath + "\\caddirektelui.config";
+            GblVal.configFilename = iutility.GblVal.AppPath + "\\IxdeRoELUI.config";
 
             currentLispFirstLine = string.Empty;
             // Only the document active at load time is hooked here. Documents opened later are
@@ -153,8 +153,7 @@ namespace DalbeLor
         }
 
         /// <summary>
-        /// Attaches the same handlers to each new document. The database is taken from
-        /// MdiActiveDocument, not from e.Document.
+        /// Attaches the same handlers to each new document and its database.
         /// </summary>
         private void DocumentManager_DocumentCreated(object sender, DocumentCollectionEventArgs e)
         {
@@ -163,7 +162,7 @@ namespace DalbeLor
 
 
             ed = e.Document.Editor;
-            Database database = IntelliCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+            Database database = e.Document.Database;
             database.ObjectAppended += acDB_ObjectAppended;
             e.Document.CommandEnded += Document_CommandEnded;
             e.Document.CommandCancelled += Document_CommandCancelled;
@@ -342,8 +341,23 @@ namespace DalbeLor
             ViewType(true);
         }
 
+        static IntelliCAD.Windows.PaletteSet paletteSet;
+
+        /// <summary>
+        /// Creates the two palettes once, in one host palette set, and shows it when visible.
+        /// </summary>
         public static void ViewType(bool visible)
         {
+            if (paletteSet == null)
+            {
+                LadderPalette = new TypeViewerFormStege("stege");
+                RannaPalette = new TypeViewerFormRanna("ränna");
+                paletteSet = new IntelliCAD.Windows.PaletteSet("Stege och ränna");
+                paletteSet.Add("Stege", LadderPalette);
+                paletteSet.Add("Ränna", RannaPalette);
+            }
+            if (visible)
+                paletteSet.Visible = true;
         }
 
         /// <summary>

@@ -1000,10 +1000,9 @@ namespace DalbeLor
                             if (dlgResult == DialogResult.No)
                             {
                                 AddItemsLvMod(Comp.List, "stege");
-                                // Stege entries are also pushed into the stege palette so both
-                                // palettes show the same data; that palette instance must already
-                                // exist.
-                                TypeViewerFormStege.getInstance().AddItemsLvMod(Comp.List,"stege");
+                                // Stege entries are also shown in the stege palette, which reads
+                                // the same list; that palette instance must already exist.
+                                TypeViewerFormStege.getInstance().LoadItems();
                             }
                             else
                             {
@@ -1032,7 +1031,7 @@ namespace DalbeLor
                                 if (dlgResult == DialogResult.No)
                                 {
                                     AddItemsLvMod(Comp1.List, "stege");
-                                    TypeViewerFormStege.getInstance().AddItemsLvMod(Comp1.List,"stege");
+                                    TypeViewerFormStege.getInstance().LoadItems();
                                 }
                                 else
                                 {
@@ -1308,20 +1307,20 @@ namespace DalbeLor
                             {
                                 // The size column may carry a suffix after a space, so only the
                                 // part before the first space is parsed.
-                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0]);
+                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0], CultureInfo.InvariantCulture);
 
                             }
                             else if (ars.Length == 2)
                             {
-                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[0]);
-                                dr["Dim2"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[1]);
+                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[0], CultureInfo.InvariantCulture);
+                                dr["Dim2"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[1], CultureInfo.InvariantCulture);
 
                             }
                             else if (ars.Length == 3)
                             {
-                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[0]);
-                                dr["Dim2"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[1]);
-                                dr["Dim3"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[2]);
+                                dr["Dim1"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[0], CultureInfo.InvariantCulture);
+                                dr["Dim2"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[1], CultureInfo.InvariantCulture);
+                                dr["Dim3"] = Convert.ToDouble(item.SubItems[i].Text.Split(' ')[0].Split('x')[2], CultureInfo.InvariantCulture);
 
                             }
                         }

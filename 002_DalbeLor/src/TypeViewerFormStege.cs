@@ -1313,13 +1313,11 @@ namespace DalbeLor
                             if (dialogresult == System.Windows.Forms.DialogResult.No)
                             {
                                 AddItemsLvMod(obj.List, "ränna");
-                                // "ränna" entries are added both through this palette and through
-                                // the channel palette's instance, and both write the same global
-                                // list. With No (append), that global list therefore gets each
-                                // entry twice. getInstance returns null if no channel palette has
-                                // been created, which throws and is caught below as a failed
-                                // import.
-                                TypeViewerFormRanna.getInstance().AddItemsLvMod(obj.List, "ränna");
+                                // "ränna" entries are added through this palette and then shown
+                                // in the channel palette, which reads the same global list.
+                                // getInstance returns null if no channel palette has been
+                                // created, which throws and is caught below as a failed import.
+                                TypeViewerFormRanna.getInstance().LoadItems();
                             }
                             else
                             {
@@ -1355,7 +1353,7 @@ namespace DalbeLor
                                     if (dialogresult == System.Windows.Forms.DialogResult.No)
                                     {
                                         AddItemsLvMod(itemtoAdd.List, "ränna");
-                                        TypeViewerFormRanna.getInstance().AddItemsLvMod(itemtoAdd.List, "ränna");
+                                        TypeViewerFormRanna.getInstance().LoadItems();
                                     }
                                     else
                                     {
@@ -1681,18 +1679,18 @@ namespace DalbeLor
                         {
                             if (d.Length == 1)
                             {
-                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0]);
+                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0], CultureInfo.InvariantCulture);
                             }
                             else if (d.Length == 2)
                             {
-                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[0]);
-                                dr["Dim2"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[1]);
+                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[0], CultureInfo.InvariantCulture);
+                                dr["Dim2"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[1], CultureInfo.InvariantCulture);
                             }
                             else if (d.Length == 3)
                             {
-                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[0]);
-                                dr["Dim2"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[1]);
-                                dr["Dim3"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[2]);
+                                dr["Dim1"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[0], CultureInfo.InvariantCulture);
+                                dr["Dim2"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[1], CultureInfo.InvariantCulture);
+                                dr["Dim3"] = Convert.ToDouble(lvi.SubItems[i].Text.Split(' ')[0].Split('x')[2], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -2027,6 +2025,7 @@ namespace DalbeLor
             this.listSizes.SelectedIndexChanged += new System.EventHandler(this.listSizes_SelectedIndexChanged);
             this.listSizes.DoubleClick += new System.EventHandler(this.listSizes_DoubleClick);
             this.listSizes.MouseUp += new System.Windows.Forms.MouseEventHandler(this.listSizes_MouseUp);
+            this.listSizes.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listSizes_MouseDown);
             this.listSizes.DragDrop += new System.Windows.Forms.DragEventHandler(this.listSizes_DragDrop);
             this.listSizes.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listSizes_ColumnClick);
             // 

@@ -565,14 +565,14 @@ namespace iutility
             var applications = runningObjectsTable
                                        .SelectMany(pair => pair.Value)
                                        .OfType<IntelliCAD.Application>().ToList();
-            // With a nonzero id, this loop returns the application whose ProcessID equals
-            // processId when exactly two are registered. Otherwise it falls through to the id
-            // match below.
+            // With a nonzero id, this loop returns the first application whose ProcessID differs
+            // from processId, but only when exactly two are registered. Otherwise it falls through
+            // to the id match below.
             foreach (var app in applications)
             {
                 if (processId == 0)
                     continue;
-                if (app.ProcessID != processId)
+                if (app.ProcessID == processId)
                     continue;
 
                 if (applications.Count == 2)

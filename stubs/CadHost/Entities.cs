@@ -120,6 +120,7 @@ namespace Teigha.DatabaseServices
         public Vertex2d(Point3d position, double bulge, double startWidth, double endWidth, double tangent) { Position = position; }
         public Point3d Position { get; set; }
         internal override string DxfName => "VERTEX";
+        internal override string ClassName => "AcDb2dVertex";
         internal override IEnumerable<Point3d> GeometryPoints() => new[] { Position };
     }
 

@@ -13,7 +13,7 @@ namespace PeldeNia
     /// Copies licence registration values from the registry into the product's .sys licence files,
     /// renewing 3000-range keys online on the way.
     /// </summary>
-    public class Copyfile
+    public partial class Copyfile
     {
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace PeldeNia
                 // Kept in a field so the progress helpers can marshal their UI updates onto the
                 // window's thread.
                 dispatcher = _dispatcher;
-                Regfun RFunct = new Regfun();
+                Regfun regfun = new Regfun();
                 // Reset on every run, so the print configuration paths copied back near the end of
                 // each product's pass are only those gathered during this run.
                 Vars.PrintConfigFiles = new List<string>();
@@ -260,7 +260,7 @@ namespace PeldeNia
                     // Registers the install folder with this product first (the next log line
                     // calls it the search path), so the startup LISP written below can find its
                     // files by bare name.
-                    RFunct.doInstall(sArray[1], sArray[2]);
+                    regfun.doInstall(sArray[1], sArray[2]);
                     string autocadlspname = string.Empty;
                     LogBL.WriteLog("Search Path added ");
                     AppendToRichTextBox(uiprogress.richtbk_Progress, "Search Path added ");

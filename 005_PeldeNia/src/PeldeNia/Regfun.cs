@@ -14,7 +14,7 @@ using PeldeNia.Class;
 
 namespace PeldeNia
 {
-    public class Regfun
+    public partial class Regfun
     {
         public const Int32 TOKEN_ADJUST_PRIVILEGES = 32;
         public const Int32 TOKEN_QUERY = 8;

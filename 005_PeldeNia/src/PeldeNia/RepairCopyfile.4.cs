@@ -43,7 +43,7 @@ namespace PeldeNia
                     {
                         // Opening for write can throw without rights; swallowing it lets the loop
                         // go on with the next profile, and a missing path gives null.
-                        p = parent.OpenSubKey(k + Vars.HKEY_CURRENT_USER_SETTINGS, true);
+                        p = parent.OpenSubKey(k + "\\" + Vars.HKEY_CURRENT_USER_SETTINGS, true);
                     }
                     catch (Exception ex)
                     {

@@ -2182,7 +2182,8 @@ namespace PeldeNia
 
                     // Each listed print-style path is overwritten with the bundled CTB from the
                     // install folder. A path that is the bundled file itself is skipped, so the
-                    // file is not copied onto itself.
+                    // file is not copied onto itself. The list is null when no print-style folder was found.
+                    if (Vars.PrintStyleFolder != null)
                     foreach (string name in Vars.PrintStyleFolder)
                     {
                         FileInfo fileDestCTB = new FileInfo(Vars.IxdeRopath.ToString() + "\\SB20-2.ctb");

@@ -1,4 +1,3 @@
-using PeldeNia.ScheduleLicenseService;
 using Microsoft.Win32;
 using System.Windows.Controls;
 using System.Windows;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using PeldeNia.ScheduleLicenseService;
+using PeldeNia.Class;
 using ELdirektUI;
 using Microsoft.Win32;
 using System.ComponentModel;

@@ -1,4 +1,5 @@
 using ELdirektUI;
+using PeldeNia.Class;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -245,6 +246,8 @@ namespace PeldeNia
                     valprocename = "icad";
                 }
             }
+            else if (Vars.InstalledProductName.ToLower().Contains("zwcad"))
+                valprocename = "zwcad";
             else if (Vars.InstalledProductName.ToLower().Contains("bricscad"))
             {
                 valprocename = "bricscad";
@@ -755,8 +758,7 @@ namespace PeldeNia
 
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
-            // ControlKey is set on the first Ctrl press. Nothing shown here resets it on release,
-            // so later digit presses can still trigger shortcuts.
+            // ControlKey is set on the first Ctrl press and reset when Ctrl is released (KeyUp).
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl)
             {
                 ControlKey = true;
@@ -765,6 +767,7 @@ namespace PeldeNia
 
         private void Window_KeyUp(object sender, KeyEventArgs e)
         {
+            if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) ControlKey = false;
             // The shortcuts work only while the login grid is hidden, so pressing them again does
             // not reset a login that is already open.
             if (ControlKey && parentgridLogin.Visibility == Visibility.Hidden)

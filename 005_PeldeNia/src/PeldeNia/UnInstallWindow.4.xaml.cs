@@ -7,7 +7,6 @@ using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using ELdirektUI;
-using ELdirektUI.TLB;
 using Microsoft.Win32;
 using MessageBox = System.Windows.MessageBox;
 using System.Windows.Threading;

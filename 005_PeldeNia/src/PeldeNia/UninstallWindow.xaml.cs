@@ -1,4 +1,3 @@
-using IxdeRoELUI;
 using Microsoft.Win32;
 using System;
 using System.IO;

@@ -6,8 +6,9 @@ using System.Resources;
 using System.Collections; 
 using System.Collections.Generic; 
 using Microsoft.Win32; 
-using gui;
 using System.Security; 
+using PeldeNia;
+using PeldeNia.Class;
 namespace TelmeNix
 {
 	public partial class frmMain 

@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.Security.Principal;
 using System.Windows.Forms;
 using PeldeNia;
+using PeldeNia.Class;
 
 namespace TelmeNix
 {

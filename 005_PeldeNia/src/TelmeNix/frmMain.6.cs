@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Collections;
 using ELdirektUI;
 using Microsoft.Win32;
+using PeldeNia;
 using System.Collections.Generic;
 
 namespace TelmeNix

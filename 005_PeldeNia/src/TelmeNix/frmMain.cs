@@ -12,6 +12,7 @@ using System.Linq;
 using System.Management;
 using System.Threading;
 using System.Windows.Threading;
+using PeldeNia.Class;
 
 namespace TelmeNix
 {
