@@ -36,7 +36,7 @@ namespace BATTEUICommands
         {
             var result = string.Empty;
 
-            var fontsFolderPath = Environment.SystemDirectory;
+            var fontsFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "System32");
             var parentFolder = new DirectoryInfo(fontsFolderPath).Parent;
             var db = Teigha.DatabaseServices.HostApplicationServices.WorkingDatabase;
             using (var tr = db.TransactionManager.StartTransaction())

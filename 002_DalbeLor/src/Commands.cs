@@ -56,15 +56,15 @@ namespace DalbeLor
         }
 
         /// <summary>
-        /// Reads configPath from the plug-in's own config file, DalbeLor.dll.config next to this
-        /// assembly. The key must exist, or Initialize throws.
+        /// Reads configPath from the config file belonging to ixderoelui.dll in this assembly's
+        /// folder. The key must exist, or Initialize throws.
         /// </summary>
         public void Initialize()
         {
             FileInfo currentDirectory = new FileInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            Configuration config = ConfigurationManager.OpenExeConfiguration(currentDirectory.FullName);
+            Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(currentDirectory.Directory.FullName, "IxdeRoELUI.dll.config") }, ConfigurationUserLevel.None);
 
-            // get the current path from the DalbeLor.dll.config
+            // get the current path from the ixderoelui.dll.config
             iutility.GblVal.AppPath = config.AppSettings.Settings["configPath"].Value;
 
             GblVal.configFilename = iutility.GblVal.AppPath + "\\IxdeRoELUI.config";

@@ -60,8 +60,9 @@ namespace IntelliCAD
         public string HelpFilePath { get; set; } = "";
         public string LogFilePath { get; set; } = "";
         public string PrintOutputPath { get; set; } = "";
-        public string PrintStylePath { get; set; } = "";
-        public string PrinterConfigPath { get; set; } = "";
+        // The plot paths start from the environment variables CADHOST_PRINTSTYLEPATH and CADHOST_PRINTERCONFIGPATH (for the runner).
+        public string PrintStylePath { get; set; } = Environment.GetEnvironmentVariable("CADHOST_PRINTSTYLEPATH") ?? "";
+        public string PrinterConfigPath { get; set; } = Environment.GetEnvironmentVariable("CADHOST_PRINTERCONFIGPATH") ?? "";
         public string TemplateDWGPath { get; set; } = "";
 
         internal static IEnumerable<string> Folders(string paths) =>

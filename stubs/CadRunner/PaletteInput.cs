@@ -83,7 +83,7 @@ namespace CadRunner
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 foreach (var tabs in Descendants(form).OfType<TabControl>())
                     foreach (TabPage page in tabs.TabPages)
-                        if (string.Equals(page.Text, tab, StringComparison.OrdinalIgnoreCase))
+                        if (string.Equals(page.Text, tab, StringComparison.OrdinalIgnoreCase) && (tabs.SelectedTab = page) == page)
                             return Descendants(page).OfType<ListView>().FirstOrDefault() ?? throw new ArgumentException("No list in palette " + tab);
             throw new ArgumentException("No palette " + tab + " is shown");
         }
@@ -125,8 +125,14 @@ namespace CadRunner
         {
             var texts = Descendants(dialog).Where(c => c is Label || c is TextBox || c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
                 .Select(c => (c.Name.Length > 0 ? c.Name + "=" : "") + c.Text).Where(x => x.Length > 0);
+            // A message box draws its text itself; it is kept in a field of the form.
+            var message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
+            if (message != null) texts = new[] { message.ToString() };
             Console.WriteLine("Dialog \"" + dialog.Text + "\": " + string.Join("; ", texts));
-            var line = Editor.AnswerSource?.Invoke() ?? throw new InvalidOperationException("No answer for the dialog.");
+            string line;
+            do line = Editor.AnswerSource?.Invoke() ?? throw new InvalidOperationException("No answer for the dialog.");
+            while (line.TrimStart().StartsWith(";"));
+            Console.WriteLine("Answer: " + line);
             foreach (var token in Tokens(line))
             {
                 int eq = token.IndexOf('=');
@@ -150,6 +156,7 @@ namespace CadRunner
                 {
                     var button = Descendants(dialog).OfType<Button>().FirstOrDefault(b => string.Equals(b.Text.Replace("&", ""), token, StringComparison.OrdinalIgnoreCase))
                         ?? throw new ArgumentException("No button " + token);
+                    if (!button.Visible || !button.Enabled) throw new ArgumentException("The button " + token + " is hidden or disabled");
                     button.PerformClick();
                 }
             }

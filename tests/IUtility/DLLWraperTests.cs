@@ -47,7 +47,7 @@ namespace Tests.IUtility
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { shown++; f.Close(); }
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList()) { shown++; f.Close(); }
             };
             timer.Start();
             try { return call(); }

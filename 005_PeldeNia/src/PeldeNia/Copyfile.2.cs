@@ -133,11 +133,12 @@ namespace PeldeNia
                     return;
                 }
             }
+            FileStream devFile = null;
             try
             {
                 // Reached only when the file did not exist or was deleted, so the stream starts
                 // from an empty file.
-                FileStream devFile = fi.OpenWrite();
+                devFile = fi.OpenWrite();
 
                 // >>>> Get the data stream for the resource
                 System.IO.Stream theStream = curAssembly.GetManifestResourceStream("PeldeNia.Brand." + fileName);
@@ -165,6 +166,7 @@ namespace PeldeNia
             }
             catch (Exception ex)
             {
+                devFile?.Close();
                 System.Windows.MessageBox.Show("Användaren behöver fulla systemrättigheter till: " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Information);
                 return;
             }

@@ -242,6 +242,7 @@ namespace PeldeNia
                     var t1 = new Thread(() => UpdateProgressLayout(uiprogress));
                 }
                 var t3 = new Thread(() => UpdateProgress(uiprogress.lbl_Progress, "Kopiera filer: PeldeNia.exe..."));
+                t3.Start();
                 AppendToRichTextBox(uiprogress.richtbk_Progress, "Kopiera filer färdig");
                 // Every ticked product is recorded as "path$registry key$version key", in that
                 // order. The list is written to the .in file after all products are done.
@@ -2351,6 +2352,7 @@ namespace PeldeNia
                     LogBL.WriteLog("Copied " + sArray[1] + "\\" + Vars.vvsfilename + "UI.dll");
                 }
                 var t6 = new Thread(() => UpdateProgress(uiprogress.lbl_Progress, "Copying File: " + Vars.vvsfilename + ".in..."));
+                t6.Start();
                 if (masterlistsoftware.Count > 0)
                 {
                     // Lists the ticked products, one "path$key$version" line each. It is written
@@ -2366,6 +2368,7 @@ namespace PeldeNia
                 
                 LogBL.WriteLog("Generated " + Vars.vvsfilename + ".in");
                 var t7 = new Thread(() => UpdateProgress(uiprogress.lbl_Progress, "Writing Registry info...."));              
+                t7.Start();
                 AppendToRichTextBox(uiprogress.richtbk_Progress, "Writing Registry info....");
                 LogBL.WriteLog("before do register");
                 doRegister();

@@ -206,6 +206,9 @@ namespace PeldeNia
                     if (key.ToLower().Contains("progecad"))
                         doAutoCAD(key);
                 }
+                // doAutoCAD enumerates the parent of each listed key, which the keys of one family
+                // share, so each install is found once per key: it is listed once.
+                Vars.acadList = new ArrayList(Vars.acadList.Cast<string[]>().GroupBy(e => e[2].ToLower()).Select(g => g.First()).ToList());
             }
         }
 

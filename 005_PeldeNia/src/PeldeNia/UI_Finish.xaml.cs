@@ -81,13 +81,13 @@ namespace PeldeNia
             }), null);
 
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate {
-                // The text is set but the block is collapsed straight after, so it never shows.
+                // Shown only when the install carried trial days over (Vars.DaysLeftInfoVisible).
                 daysleftinfo.SetValue(TextBlock.TextProperty, Vars.DaysLeftInfoText);
             }), null);
 
 
             this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new SendOrPostCallback(delegate {
-                daysleftinfo.SetValue(TextBlock.VisibilityProperty, Visibility.Collapsed);
+                daysleftinfo.SetValue(TextBlock.VisibilityProperty, Vars.DaysLeftInfoVisible ? Visibility.Visible : Visibility.Collapsed);
             }), null);
 
 
