@@ -67,7 +67,7 @@ namespace DalbeLor
             // get the current path from the ixderoelui.dll.config
             iutility.GblVal.AppPath = config.AppSettings.Settings["configPath"].Value;
 
-            GblVal.configFilename = iutility.GblVal.AppPath + "\\IxdeRoELUI.config";
+            GblVal.configFilename = iutility.GblVal.AppPath + "\\caddirektelui.config";
 
             currentLispFirstLine = string.Empty;
             // Only the document active at load time is hooked here. Documents opened later are

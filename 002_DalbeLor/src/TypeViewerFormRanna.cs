@@ -1000,9 +1000,10 @@ namespace DalbeLor
                             if (dlgResult == DialogResult.No)
                             {
                                 AddItemsLvMod(Comp.List, "stege");
-                                // Stege entries are also shown in the stege palette, which reads
-                                // the same list; that palette instance must already exist.
-                                TypeViewerFormStege.getInstance().LoadItems();
+                                // Stege entries are also pushed into the stege palette so both
+                                // palettes show the same data; that palette instance must already
+                                // exist.
+                                TypeViewerFormStege.getInstance().AddItemsLvMod(Comp.List,"stege");
                             }
                             else
                             {

@@ -1313,11 +1313,13 @@ namespace DalbeLor
                             if (dialogresult == System.Windows.Forms.DialogResult.No)
                             {
                                 AddItemsLvMod(obj.List, "ränna");
-                                // "ränna" entries are added through this palette and then shown
-                                // in the channel palette, which reads the same global list.
-                                // getInstance returns null if no channel palette has been
-                                // created, which throws and is caught below as a failed import.
-                                TypeViewerFormRanna.getInstance().LoadItems();
+                                // "ränna" entries are added both through this palette and through
+                                // the channel palette's instance, and both write the same global
+                                // list. With No (append), that global list therefore gets each
+                                // entry twice. getInstance returns null if no channel palette has
+                                // been created, which throws and is caught below as a failed
+                                // import.
+                                TypeViewerFormRanna.getInstance().AddItemsLvMod(obj.List, "ränna");
                             }
                             else
                             {

@@ -23,10 +23,7 @@ namespace IntelliCAD.ApplicationServices.Core
     {
         private static readonly Dictionary<string, object> Defaults = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
-            { "USERS1", "" }, { "USERS2", "" }, { "USERS3", "" }, { "USERS4", "" }, { "USERS5", "" },
-            { "USERI1", (short)0 }, { "USERI2", (short)0 }, { "USERI3", (short)0 }, { "USERI4", (short)0 }, { "USERI5", (short)0 },
-            { "USERR1", 0.0 }, { "USERR2", 0.0 }, { "USERR3", 0.0 }, { "USERR4", 0.0 }, { "USERR5", 0.0 },
-            { "CLAYER", "0" },
+            { "USERS5", "" }, { "CLAYER", "0" },
         };
 
         public static DocumentCollection DocumentManager { get; private set; } = new DocumentCollection();
@@ -195,7 +192,6 @@ namespace IntelliCAD.ApplicationServices
         public TransactionManager TransactionManager => Database.TransactionManager;
 
         public event LispWillStartEventHandler LispWillStart;
-        public event CommandEventHandler CommandWillStart;
         public event CommandEventHandler CommandEnded;
         public event CommandEventHandler CommandCancelled;
 
@@ -212,10 +208,9 @@ namespace IntelliCAD.ApplicationServices
         /// <summary>Stand-in helper: every string sent with SendStringToExecute, in order.</summary>
         public List<string> SentStrings { get; } = new List<string>();
 
-        /// <summary>Stand-in helper: runs a command body between CommandWillStart and CommandEnded (CommandCancelled if it throws).</summary>
+        /// <summary>Stand-in helper: runs a command body, then fires CommandEnded (CommandCancelled if it throws).</summary>
         public void RunCommand(string globalName, Action body)
         {
-            CommandWillStart?.Invoke(this, new CommandEventArgs(globalName));
             try
             {
                 body();
@@ -242,7 +237,6 @@ namespace IntelliCAD.ApplicationServices
             var name = commandName.ToUpperInvariant();
             if (name.TrimStart('_') != "LINE" && name.TrimStart('_') != "PLINE")
                 throw new ArgumentException("Unknown host command: " + commandName);
-            CommandWillStart?.Invoke(this, new CommandEventArgs(name));
             if (points.Count < 2)
             {
                 CommandCancelled?.Invoke(this, new CommandEventArgs(name));

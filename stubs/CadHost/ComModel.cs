@@ -13,7 +13,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Teigha.DatabaseServices;
-using Teigha.Geometry;
 using NetDocument = IntelliCAD.ApplicationServices.Document;
 using Host = IntelliCAD.ApplicationServices.Core.Application;
 
@@ -86,7 +85,6 @@ namespace IntelliCAD
         private Database Db => Owner.Database;
 
         public string FullName => Owner.Name;
-        public string Name => Path.GetFileName(Owner.Name);
 
         /// <summary>Sends the string to the command line (printed and handed to the runner like SendStringToExecute).</summary>
         public void SendCommand(string command) => Owner.SendStringToExecute(command, true, false, false);
@@ -110,7 +108,7 @@ namespace IntelliCAD
         /// <summary>The object with this hex handle: an LWPolyline for a lightweight polyline, otherwise an Entity.</summary>
         public object HandleToObject(string handle)
         {
-            if (!long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var h) || !Db.TryOpen(h, out var obj) || obj.IsErased)
+            if (!long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var h) || !Db.TryOpen(h, out var obj))
                 throw new ArgumentException("Invalid handle: " + handle);
             return Entity.Wrap(obj);
         }
@@ -168,7 +166,6 @@ namespace IntelliCAD
         private readonly Document doc;
         internal Dictionaries(Document doc) { this.doc = doc; }
         private DBDictionary Nod => doc.Database.NamedObjectsDictionary;
-        public int Count => Nod.Count;
 
         /// <summary>The dictionary of this name; throws when there is none.</summary>
         public Dictionary Item(string name) => new Dictionary(doc, (DBDictionary)Nod.GetAt(name).GetObject(OpenMode.ForRead));
@@ -233,7 +230,6 @@ namespace IntelliCAD
         internal Teigha.DatabaseServices.Entity Inner { get; }
         public string Handle => Inner.Handle.ToString();
         public string Layer { get => Inner.Layer; set => Inner.Layer = value; }
-        public string ObjectName => Inner.GetRXClass().Name;
 
         internal static object Wrap(DBObject obj)
         {
@@ -274,7 +270,6 @@ namespace IntelliCAD
     {
         private readonly Document doc;
         internal Layouts(Document doc) { this.doc = doc; }
-        public int Count => doc.Database.Layouts().Count();
 
         /// <summary>By position in tab order or by name.</summary>
         public Layout Item(object index) => new Layout(index is string name
@@ -287,7 +282,6 @@ namespace IntelliCAD
     {
         internal Layout(Teigha.DatabaseServices.Layout settings) { Settings = settings; }
         internal Teigha.DatabaseServices.Layout Settings { get; }
-        public string Name => Settings.LayoutName;
 
         /// <summary>The plot device; it must be "None" or a device found in PrinterConfigPath.</summary>
         public string ConfigName
@@ -318,19 +312,11 @@ namespace IntelliCAD
         public bool CenterPlot { get => Settings.PlotCentered; set => Settings.PlotCentered = value; }
         public StdScaleType StandardScale { get => Settings.StdScaleType; set => Settings.StdScaleType = value; }
 
-        public double[] PlotOrigin
-        {
-            get => new[] { Settings.PlotOrigin.X, Settings.PlotOrigin.Y };
-            set => Settings.PlotOrigin = new Point2d(value[0], value[1]);
-        }
-
         public void SetWindowToPlot(double[] lowerLeft, double[] upperRight) =>
             Settings.PlotWindowArea = new Extents2d(lowerLeft[0], lowerLeft[1], upperRight[0], upperRight[1]);
 
         /// <summary>Re-reads the device files (they are read on each call here, so nothing is cached).</summary>
         public void RefreshPlotDeviceInfo() { }
-
-        public string[] GetPlotDeviceNames() => new[] { "None" }.Concat(PlotDevice.All().Select(d => d.Name)).ToArray();
 
         public string[] GetCanonicalMediaNames() => (PlotDevice.Find(ConfigName)?.Media ?? new List<KeyValuePair<string, string>>()).Select(m => m.Key).ToArray();
 

@@ -11,8 +11,8 @@
 //   SYSVAR <name> <value>             (quoted: text, integer: Int16, other number: real)
 //   UCS <origin> <x axis> <y axis>    current UCS of the document
 //   LAYOUT <name> [key=value ...]     a layout and its plot settings; keys: device media style
-//                                     plottype (Extents|Window|Layout|Display|Limits|View)
-//                                     window=x1,y1;x2,y2 rotation (0|90|180|270) centered (0|1)
+//                                     plottype (Extents|Window|Layout)
+//                                     window=x1,y1;x2,y2 rotation (0|90) centered (0|1)
 //                                     origin=x,y fit (0|1); Layout1 is made if no paper layout is named
 //   PAGESETUP <name> [key=value ...]  a named page setup (plot settings dictionary), same keys
 //   CURRENT <layout>                  the current layout (CTAB); Model by default
@@ -20,7 +20,7 @@
 //   SPACE <layout>                    entity lines that follow go to that layout's space (Model first)
 //   LINE <handle> <layer> <p1> <p2>
 //   PLINE <handle> <layer> [closed] <p> <p> ...   lightweight polyline (elevation: z of the first point)
-//   POLYLINE2D <handle> <layer> [closed] <p> ...  POLYLINE3D <handle> <layer> [closed] <p> ...
+//   POLYLINE2D <handle> <layer> <p> ...  POLYLINE3D <handle> <layer> <p> ...
 //   SPLINE <handle> <layer> <control point> ...
 //   TEXT <handle> <layer> <p> <height> <text>
 //   ATTDEF <handle> <layer> <p> <tag> <prompt> <default>   (inside a BLOCK)
@@ -72,7 +72,7 @@ namespace Teigha.DatabaseServices
                             case "STYLE":
                                 AddRecord((SymbolTable)db.Open(db.TextStyleTableId), new TextStyleTableRecord { Name = t[1], FileName = t[2], TextSize = t.Count > 3 ? Num(t[3]) : 0 });
                                 break;
-                            case "SYSVAR": db.SystemVariables[t[1]] = Value(t[2], false); break;
+                            case "SYSVAR": db.SystemVariables[t[1]] = Value(t[2]); break;
                             case "UCS": db.Ucs = Matrix3d.CoordinateSystem(Pt(t[1]), Pt(t[2]) - Point3d.Origin, Pt(t[3]) - Point3d.Origin, (Pt(t[2]) - Point3d.Origin).CrossProduct(Pt(t[3]) - Point3d.Origin)); break;
                             case "LAYOUT":
                                 var layout = db.LayoutDictionary.Contains(t[1]) ? (Layout)db.Open(db.LayoutDictionary.GetAt(t[1])) : db.AddLayout(t[1]);
@@ -80,7 +80,7 @@ namespace Teigha.DatabaseServices
                                 ApplySettings(layout, t.Skip(2));
                                 break;
                             case "PAGESETUP":
-                                var ps = new PlotSettings(false) { PlotSettingsName = t[1] };
+                                var ps = new PlotSettings(false);
                                 ((DBDictionary)db.Open(db.PlotSettingsDictionaryId)).SetAt(t[1], ps);
                                 ApplySettings(ps, t.Skip(2));
                                 break;
@@ -104,17 +104,16 @@ namespace Teigha.DatabaseServices
                             case "POLYLINE2D":
                             case "POLYLINE3D":
                                 {
-                                    bool closed = t[3].Equals("closed", StringComparison.OrdinalIgnoreCase);
-                                    var pts = t.Skip(closed ? 4 : 3).Select(Pt).ToList();
+                                    var pts = t.Skip(3).Select(Pt).ToList();
                                     if (t[0].ToUpperInvariant() == "POLYLINE2D")
                                     {
-                                        var p2 = new Polyline2d { Closed = closed };
+                                        var p2 = new Polyline2d();
                                         Append(db, target, p2, t);
                                         foreach (var p in pts) p2.AppendVertex(new Vertex2d(p, 0, 0, 0, 0));
                                     }
                                     else
                                     {
-                                        var p3 = new Polyline3d { Closed = closed };
+                                        var p3 = new Polyline3d();
                                         Append(db, target, p3, t);
                                         foreach (var p in pts) p3.AppendVertex(new PolylineVertex3d(p));
                                     }
@@ -230,7 +229,7 @@ namespace Teigha.DatabaseServices
             return new Point3d(c[0], c[1], c.Length > 2 ? c[2] : 0);
         }
 
-        private static object Value(string s, bool real)
+        private static object Value(string s)
         {
             if (IsQuoted(s)) return Unquote(s);
             if (short.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) return i;

@@ -17,7 +17,7 @@ namespace IntelliCAD.EditorInput
     using Entity = Teigha.DatabaseServices.Entity;
     using Document = IntelliCAD.ApplicationServices.Document;
 
-    public enum PromptStatus { Error = -5001, Cancel = -5002, Keyword = -5005, None = 5000, OK = 5100 }
+    public enum PromptStatus { Error = -5001, Cancel = -5002, OK = 5100 }
 
     public class PromptSelectionOptions
     {
@@ -41,7 +41,7 @@ namespace IntelliCAD.EditorInput
     }
 
     /// <summary>
-    /// Filters entities by DXF codes: 0 entity type and 8 layer (comma lists, * and ? wildcards,
+    /// Filters entities by DXF codes: 0 entity type (comma lists, * and ? wildcards,
     /// case-insensitive), 66 entities-follow flag.
     /// </summary>
     public class SelectionFilter
@@ -56,7 +56,6 @@ namespace IntelliCAD.EditorInput
                 switch (tv.TypeCode)
                 {
                     case (int)DxfCode.Start: if (!Wildcard(Convert.ToString(tv.Value), e.DxfName)) return false; break;
-                    case (int)DxfCode.LayerName: if (!Wildcard(Convert.ToString(tv.Value), e.Layer)) return false; break;
                     case (int)DxfCode.HasSubentities: if (Convert.ToInt32(tv.Value) != e.HasSubentities) return false; break;
                     default: throw new NotSupportedException("Selection filter code " + tv.TypeCode + " is not supported by the stand-in.");
                 }
@@ -74,20 +73,13 @@ namespace IntelliCAD.EditorInput
         private readonly Document document;
         internal Editor(Document document) { this.document = document; }
 
-        public Document Document => document;
         public Matrix3d CurrentUserCoordinateSystem { get; set; } = Matrix3d.Identity;
 
         public void WriteMessage(string message) => IntelliCAD.ApplicationServices.Core.Application.Print(message);
-        public void WriteMessage(string message, params object[] parameter) =>
-            IntelliCAD.ApplicationServices.Core.Application.Print(string.Format(CultureInfo.InvariantCulture, message, parameter));
 
-        /// <summary>Stand-in helper: the view last set with SetCurrentView.</summary>
-        public ViewTableRecord CurrentView { get; private set; }
-        public void SetCurrentView(ViewTableRecord value) => CurrentView = value;
-
-        /// <summary>Stand-in helper: how many times Regen was called (nothing is drawn here).</summary>
-        public int RegenCount { get; private set; }
-        public void Regen() => RegenCount++;
+        // Nothing is drawn here: the view and a regeneration have no effect.
+        public void SetCurrentView(ViewTableRecord value) { }
+        public void Regen() { }
 
         /// <summary>All entities of model space and the layouts that pass the filter.</summary>
         public PromptSelectionResult SelectAll(SelectionFilter filter) =>
@@ -105,7 +97,7 @@ namespace IntelliCAD.EditorInput
             foreach (var token in answer.Split(new[] { ' ', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (!long.TryParse(token, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var h)
-                    || !document.Database.TryOpen(h, out var obj) || !(obj is Entity e) || e.IsErased)
+                    || !document.Database.TryOpen(h, out var obj) || !(obj is Entity e))
                 {
                     WriteMessage("*Invalid selection* " + token + Environment.NewLine);
                     continue;

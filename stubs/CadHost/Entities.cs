@@ -26,7 +26,6 @@ namespace Teigha.DatabaseServices
 
     public class Line : Entity
     {
-        public Line() { }
         public Line(Point3d pointer1, Point3d pointer2) { StartPoint = pointer1; EndPoint = pointer2; }
         public Point3d StartPoint { get; set; }
         public Point3d EndPoint { get; set; }
@@ -42,13 +41,10 @@ namespace Teigha.DatabaseServices
     public class Polyline : Entity
     {
         private readonly List<Point2d> vertices = new List<Point2d>();
-        public Polyline() { }
-        public Polyline(int vertices) { }
         public bool Closed { get; set; }
         public double Elevation { get; set; }
         public int NumberOfVertices => vertices.Count;
         public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) => vertices.Insert(index, pt);
-        public Point2d GetPoint2dAt(int index) => vertices[index];
         public Point3d GetPoint3dAt(int index) => new Point3d(vertices[index].X, vertices[index].Y, Elevation);
 
         /// <summary>Sum of the segments, with the closing segment when Closed.</summary>
@@ -157,18 +153,6 @@ namespace Teigha.DatabaseServices
         internal IEnumerable<Point3d> Positions() =>
             Vertices.Select(id => Db.Open(id)).Select(v => v is Vertex2d v2 ? v2.Position : ((PolylineVertex3d)v).Position);
 
-        public bool Closed { get; set; }
-        public double Length
-        {
-            get
-            {
-                var p = Positions().ToList();
-                double l = 0;
-                for (int i = 1; i < p.Count; i++) l += p[i].DistanceTo(p[i - 1]);
-                if (Closed && p.Count > 2) l += p[0].DistanceTo(p[p.Count - 1]);
-                return l;
-            }
-        }
         internal override string DxfName => "POLYLINE";
         internal override int HasSubentities => 1;
         internal override IEnumerable<Point3d> GeometryPoints() => Positions();
@@ -233,14 +217,6 @@ namespace Teigha.DatabaseServices
         internal readonly List<ObjectId> Ids = new List<ObjectId>();
         internal AttributeCollection(BlockReference owner) { this.owner = owner; }
         public int Count => Ids.Count;
-        public ObjectId this[int index] => Ids[index];
-
-        public ObjectId AppendAttribute(AttributeReference attribute)
-        {
-            owner.Db.Add(attribute, owner.ObjectId);
-            Ids.Add(attribute.ObjectId);
-            return attribute.ObjectId;
-        }
 
         public IEnumerator<ObjectId> GetEnumerator() => Ids.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

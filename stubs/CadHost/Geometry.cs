@@ -29,17 +29,11 @@ namespace Teigha.Geometry
     {
         public double X, Y, Z;
         public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
-        public static Vector3d XAxis => new Vector3d(1, 0, 0);
         public static Vector3d YAxis => new Vector3d(0, 1, 0);
         public static Vector3d ZAxis => new Vector3d(0, 0, 1);
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Vector3d GetNormal() { var l = Length; return new Vector3d(X / l, Y / l, Z / l); }
         public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
-        public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
-        public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static Vector3d operator *(Vector3d a, double d) => new Vector3d(a.X * d, a.Y * d, a.Z * d);
-        public Vector3d TransformBy(Matrix3d m) => m.Apply(this, false);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
     }
 
@@ -53,7 +47,6 @@ namespace Teigha.Geometry
         public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
         public static Vector3d operator -(Point3d a, Point3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3d operator +(Point3d a, Vector3d v) => new Point3d(a.X + v.X, a.Y + v.Y, a.Z + v.Z);
-        public static Point3d operator -(Point3d a, Vector3d v) => new Point3d(a.X - v.X, a.Y - v.Y, a.Z - v.Z);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z);
     }
 
@@ -63,9 +56,8 @@ namespace Teigha.Geometry
         private double[] m;
         private double[] M => m ?? (m = new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
 
-        public Matrix3d(double[] values) { m = (double[])values.Clone(); }
+        internal Matrix3d(double[] values) { m = (double[])values.Clone(); }
         public static Matrix3d Identity => new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 });
-        public double this[int row, int column] => M[row * 4 + column];
 
         internal Vector3d Apply(Vector3d v, bool point)
         {
@@ -73,16 +65,6 @@ namespace Teigha.Geometry
             return new Vector3d(a[0] * v.X + a[1] * v.Y + a[2] * v.Z + a[3] * w,
                                 a[4] * v.X + a[5] * v.Y + a[6] * v.Z + a[7] * w,
                                 a[8] * v.X + a[9] * v.Y + a[10] * v.Z + a[11] * w);
-        }
-
-        public static Matrix3d operator *(Matrix3d a, Matrix3d b)
-        {
-            var r = new double[16];
-            for (int i = 0; i < 4; i++)
-                for (int j = 0; j < 4; j++)
-                    for (int k = 0; k < 4; k++)
-                        r[i * 4 + j] += a.M[i * 4 + k] * b.M[k * 4 + j];
-            return new Matrix3d(r);
         }
 
         /// <summary>Gauss-Jordan inverse; throws for a singular matrix.</summary>
@@ -111,9 +93,6 @@ namespace Teigha.Geometry
             }
             return new Matrix3d(inv);
         }
-
-        public static Matrix3d Displacement(Vector3d v) =>
-            new Matrix3d(new double[] { 1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z, 0, 0, 0, 1 });
 
         /// <summary>Coordinate system with the given origin and axes, mapped to the world.</summary>
         public static Matrix3d CoordinateSystem(Point3d o, Vector3d x, Vector3d y, Vector3d z) =>

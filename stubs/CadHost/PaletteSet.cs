@@ -12,15 +12,11 @@ namespace IntelliCAD.Windows
 
         public PaletteSet(string name)
         {
-            Name = name;
             form = new Form { Text = name, ClientSize = new Size(320, 480), ShowInTaskbar = false };
             form.Controls.Add(tabs);
             // Closing the window only hides it, as a palette does.
             form.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; form.Hide(); } };
         }
-
-        public string Name { get; }
-        public int Count => tabs.TabPages.Count;
 
         /// <summary>Adds the control as a new tab with the given title.</summary>
         public void Add(string name, Control control)

@@ -4,7 +4,8 @@
 using System;
 using System.Runtime.CompilerServices;
 
-// The runner prints entity data (entget) with the host's internal DXF names.
+// The runner prints entity data (entget) with the host's internal DXF names and reads points
+// as the drawing reader does.
 [assembly: InternalsVisibleTo("CadRunner")]
 
 namespace Teigha.Runtime
@@ -35,21 +36,15 @@ namespace Teigha.Runtime
     /// <summary>Type codes of LISP values in a ResultBuffer.</summary>
     public enum LispDataType
     {
-        None = 5000,
         Real = 5001,
         Point2d = 5002,
         Int16 = 5003,
-        Angle = 5004,
         Text = 5005,
         ObjectId = 5006,
-        SelectionSet = 5007,
-        Orientation = 5008,
         Point3d = 5009,
         Int32 = 5010,
-        Void = 5014,
         ListBegin = 5016,
         ListEnd = 5017,
-        DottedPair = 5018,
         Nil = 5019,
         T_atom = 5021,
     }
@@ -64,16 +59,11 @@ namespace Teigha.Runtime
 
 namespace Teigha.Colors
 {
-    /// <summary>An entity colour by ACI index (256 = by layer).</summary>
+    /// <summary>An entity colour; a plug-in names the type (using alias) without using a member of it.</summary>
     public sealed class Color
     {
-        private Color(short index) { ColorIndex = index; }
-        public short ColorIndex { get; }
-        public static Color FromColorIndex(ColorMethod method, short index) => new Color(index);
-        public override string ToString() => ColorIndex.ToString();
+        private Color() { }
     }
-
-    public enum ColorMethod { ByLayer = 192, ByBlock = 193, ByAci = 195 }
 }
 
 // The plug-ins import these three namespaces without using a member of them; each holds one

@@ -68,19 +68,13 @@ namespace CadRunner
             string line;
             while ((line = input.ReadLine()) != null)
             {
-                Echo("Command: " + line);
+                Console.WriteLine("Command: " + line);
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith(";")) continue;
                 Guard(() => RunLine(line));
                 RunSent();
             }
             return 0;
-        }
-
-        private static string Echo(string text)
-        {
-            if (text != null) Console.WriteLine(text);
-            return text;
         }
 
         private static void Guard(Action action)
@@ -106,7 +100,7 @@ namespace CadRunner
             var parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             var name = parts[0].ToUpperInvariant();
             if (name.TrimStart('_') == "LINE" || name.TrimStart('_') == "PLINE")
-                doc.ExecuteHostCommand(name, parts.Skip(1).Select(ParsePoint).ToList());
+                doc.ExecuteHostCommand(name, parts.Skip(1).Select(DrawingReader.Pt).ToList());
             else if (name == "PALETTE")
                 PaletteInput.Run(line);
             else if (Commands.TryGetValue(parts[0], out var command))
@@ -242,7 +236,6 @@ namespace CadRunner
                 case string s: rb.Add(new TypedValue((int)LispDataType.Text, s)); break;
                 case Ename e: rb.Add(new TypedValue((int)LispDataType.ObjectId, e.Id)); break;
                 case ObjectId id: rb.Add(new TypedValue((int)LispDataType.ObjectId, id)); break;
-                case Point3d p: rb.Add(new TypedValue((int)LispDataType.Point3d, p)); break;
                 case Symbol sym when sym.Name.Equals("nil", StringComparison.OrdinalIgnoreCase): rb.Add(new TypedValue((int)LispDataType.Nil, null)); break;
                 case Symbol sym when sym.Name.Equals("T", StringComparison.OrdinalIgnoreCase): rb.Add(new TypedValue((int)LispDataType.T_atom, null)); break;
                 case List<object> l when (l.Count == 2 || l.Count == 3) && l.All(x => x is int || x is double):
@@ -280,7 +273,6 @@ namespace CadRunner
                     }
                     return values.Length == 1 || values[0].TypeCode == (int)LispDataType.ListBegin && values.Last().TypeCode == (int)LispDataType.ListEnd
                         ? sb.ToString() : "(" + sb + ")";
-                case TypedValue tv: return FormatTyped(tv);
                 case Ename e: return FormatAtom(e.Id);
                 default: return FormatAtom(v);
             }
@@ -310,11 +302,5 @@ namespace CadRunner
         }
 
         private static string Real(double d) => d == Math.Floor(d) && Math.Abs(d) < 1e15 ? d.ToString("0.0", Inv) : d.ToString("0.0#########", Inv);
-
-        private static Point3d ParsePoint(string s)
-        {
-            var c = s.Split(',').Select(x => double.Parse(x, NumberStyles.Float, Inv)).ToArray();
-            return new Point3d(c[0], c[1], c.Length > 2 ? c[2] : 0);
-        }
     }
 }

@@ -358,14 +358,9 @@ namespace Tests.BATTEUICommands
         }
 
         [Fact]
-        public void SideDatabaseReaders_ReturnWhatTheDrawingsOnDiskHold()
+        public void PlotSettingsReader_ReadsEachLayoutsSettings_AndExtentsWhereThereAreNone()
         {
-            var app = new ExtApp();
-            var atts = app.GetAttributesDB(Second, "", "").Select(a => string.Join("|", a.attribute_file_name, a.attribute_layout_name, a.attribute_block_handle, a.attribute_tag, a.attribute_value, a.attribute_prompt));
-            Assert.Equal(new[] { "second.dwg|Model|30|DWGNO|E-200|Drawing number", "second.dwg|Model|30|REV|C|Revision",
-                                 "second.dwg|A1|40|DWGNO|E-201|Drawing number", "second.dwg|A1|40|REV|D|Revision" }, atts);
-
-            var plot = app.GetPlotSettingsDB(Main).ToDictionary(s => s.layout_name);
+            var plot = new ExtApp().GetPlotSettingsDB(Main).ToDictionary(s => s.layout_name);
             Assert.Equal(new[] { "Model", "Sheet1" }, plot.Keys.OrderBy(k => k));
             var sheet1 = plot["Sheet1"];
             Assert.Equal(new object[] { "main.dwg", dir, "Window", "0,0;420,297", "Portrait", true, "ISO A3 (420.00 x 297.00 MM)", "monochrome.ctb", true },

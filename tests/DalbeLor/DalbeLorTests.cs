@@ -94,10 +94,13 @@ namespace Tests.DalbeLor
         public void LinesAndPolylinesDrawnWithUsers5AreTaggedOnce() => Run(() =>
         {
             var doc = Start();
+            // Nothing collected yet: the end of a LINE tags nothing and reports no error.
+            doc.ExecuteHostCommand("LINE", new List<Point3d> { new Point3d(0, 40, 0), new Point3d(1, 40, 0) });
+            Assert.Equal("", Host.Printed.ToString());
             Host.SetSystemVariable("CLAYER", "EL-KABEL");
             Host.SetSystemVariable("USERS5", "1");
             doc.ExecuteHostCommand("LINE", new List<Point3d> { new Point3d(0, 10, 0), new Point3d(3, 14, 0), new Point3d(3, 20, 0) });
-            var lines = Model(doc).Skip(3).ToList();
+            var lines = Model(doc).Skip(4).ToList();
             Assert.Equal(new[] { "ELCable", "SYSTEM:EL-KABEL", "CABLE_LENGTH:5.00", "EXTENDED_CABLE_LENGTH:0" }, XData(lines[0], "ELCable"));
             Assert.Equal("CABLE_LENGTH:6.00", XData(lines[1], "ELCable")[2]);
             Assert.Equal("0", Host.GetSystemVariable("USERS5"));

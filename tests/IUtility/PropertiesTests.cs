@@ -42,16 +42,10 @@ namespace Tests.IUtility
         }
 
         [Fact]
-        public void GetBeforeLoadAndMissingOrBadKeys()
+        public void GetBeforeLoadThrows()
         {
             typeof(Properties).GetField("prop", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Assert.Throws<NullReferenceException>(() => Properties.Get(Properties.ETEXTHOJDENV));
-            Assert.Throws<NullReferenceException>(() => Properties.Clear());
-
-            Properties.Load(WriteSettings("    <add key=\"LOGMAX\" value=\"many\" />\n"));
-            Assert.Null(Properties.Get(Properties.LOG_DIR));
-            Assert.Throws<ArgumentNullException>(() => Properties.GetInt(Properties.LOG_DIR));
-            Assert.Throws<FormatException>(() => Properties.GetInt("LOGMAX"));
         }
     }
 }

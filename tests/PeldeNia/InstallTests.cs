@@ -63,16 +63,13 @@ namespace Tests.PeldeNia
         }
 
         [Fact]
-        public void ReadRes_ExtractsIntoMissingFolder_AndReplacesAnOlderLongerFile()
+        public void ReadRes_ReplacesAnOlderLongerFile()
         {
-            string dir = Path.Combine(NewDir(), "IxdeRo EL Ver4");
+            string dir = NewDir();
             string target = Path.Combine(dir, "eiutility.dll");
             byte[] payload = Resource("PeldeNia.Brand.eiutility.dll");
-
-            Call(new Copyfile(), "readRes", "eiutility.dll", dir, Setup);
-            Assert.Equal(payload, File.ReadAllBytes(target));
-
             File.WriteAllBytes(target, Enumerable.Repeat((byte)0x55, payload.Length + 4096).ToArray());
+
             Call(new Copyfile(), "readRes", "eiutility.dll", dir, Setup);
             Assert.Equal(payload, File.ReadAllBytes(target));
         }

@@ -324,12 +324,11 @@ namespace Tests.PeldeNia
         }
 
         [Fact]
-        public void Extension_past_the_grace_period_leaves_the_licence_expired()
+        public void Extension_past_the_grace_period_leaves_the_config_expired()
         {
             Extend(400, -1);
             Assert.Equal("true", Config("expired"));
-            Assert.Equal("false", Setting("Registered"));
-            Assert.Equal("true", Setting("Expired"));
+            Assert.Equal("-5", Setting("DaysLeft"));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace IxdeRoBATTEUI
         // Drawings: files, their attributes, script, plot.
         public ListView listView2, listViewAll, listViewPlot;
         public TextBox txtScript;
-        public Button btnAddFiles, btnAddFolder, btnRemoveFiles, btnReadAttributes, btnScript, btnPickm, btnWeb, btnWebm, btnRunScript, btnReadLayouts, btnPlot;
+        public Button btnAddFiles, btnRemoveFiles, btnReadAttributes, btnScript, btnPickm, btnWeb, btnWebm, btnRunScript, btnReadLayouts, btnPlot;
         public Button btnClose;
 
         private List<PlotSettingsDto.PlotSetting> plotSettings = new List<PlotSettingsDto.PlotSetting>();
@@ -99,9 +99,8 @@ namespace IxdeRoBATTEUI
             listView2 = NewList(new Point(6, 6), new Size(500, 150), "Drawing", "Folder");
             tabFiles.Controls.Add(listView2);
             btnAddFiles = NewButton(tabFiles, "Add &drawings...", new Point(512, 6), btnAddFiles_Click);
-            btnAddFolder = NewButton(tabFiles, "Add &folder...", new Point(512, 36), btnAddFolder_Click);
-            btnRemoveFiles = NewButton(tabFiles, "Remove", new Point(512, 66), (s, e) => { foreach (ListViewItem i in listView2.SelectedItems) listView2.Items.Remove(i); });
-            btnReadAttributes = NewButton(tabFiles, "R&ead attributes", new Point(512, 96), btnReadAttributes_Click);
+            btnRemoveFiles = NewButton(tabFiles, "Remove", new Point(512, 36), (s, e) => { foreach (ListViewItem i in listView2.SelectedItems) listView2.Items.Remove(i); });
+            btnReadAttributes = NewButton(tabFiles, "R&ead attributes", new Point(512, 66), btnReadAttributes_Click);
             listViewAll = NewList(new Point(6, 162), new Size(500, 200), "Drawing", "Layout", "Block", "Tag", "Value");
             tabFiles.Controls.Add(listViewAll);
             btnPickm = NewButton(tabFiles, "Pick bl&ock in first...", new Point(512, 162), (s, e) => { if (NeedFiles()) CloseWith(BDialogResult.Updatem); });
@@ -310,16 +309,6 @@ namespace IxdeRoBATTEUI
                 if (ofd.ShowDialog(this) != DialogResult.OK) return;
                 AddFiles(ofd.FileNames);
                 GblVal.selected_directory = Path.GetDirectoryName(ofd.FileNames[0]);
-            }
-        }
-
-        private void btnAddFolder_Click(object sender, EventArgs e)
-        {
-            using (var fbd = new FolderBrowserDialog { SelectedPath = GblVal.selected_directory })
-            {
-                if (fbd.ShowDialog(this) != DialogResult.OK) return;
-                AddFiles(Directory.GetFiles(fbd.SelectedPath, "*.dwg").OrderBy(f => f));
-                GblVal.selected_directory = fbd.SelectedPath;
             }
         }
 

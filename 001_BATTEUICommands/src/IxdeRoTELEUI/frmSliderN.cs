@@ -48,8 +48,8 @@ namespace IxdeRoTELEUI
             if (!IxdeRoBATTEUI.GblVal.SliderCompleted) return;
             timer1.Stop();
             Close();
-            // Under Mono, ExitThread posts its quit to the first UI thread's queue when this
-            // thread's loop has no main form, so there the loop is ended by ending the thread.
+            // Mono only, needed for the script and batch plot jobs to end here: Mono's ExitThread
+            // posts its quit to the first UI thread's queue, so there the thread itself is ended.
             if (Type.GetType("Mono.Runtime") == null) Application.ExitThread();
             else System.Threading.Thread.CurrentThread.Abort();
         }

@@ -246,8 +246,6 @@ namespace PeldeNia
                     valprocename = "icad";
                 }
             }
-            else if (Vars.InstalledProductName.ToLower().Contains("zwcad"))
-                valprocename = "zwcad";
             else if (Vars.InstalledProductName.ToLower().Contains("bricscad"))
             {
                 valprocename = "bricscad";
@@ -758,7 +756,8 @@ namespace PeldeNia
 
         private void Window_KeyDown(object sender, KeyEventArgs e)
         {
-            // ControlKey is set on the first Ctrl press and reset when Ctrl is released (KeyUp).
+            // ControlKey is set on the first Ctrl press. Nothing shown here resets it on release,
+            // so later digit presses can still trigger shortcuts.
             if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl)
             {
                 ControlKey = true;
@@ -767,7 +766,6 @@ namespace PeldeNia
 
         private void Window_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.LeftCtrl || e.Key == Key.RightCtrl) ControlKey = false;
             // The shortcuts work only while the login grid is hidden, so pressing them again does
             // not reset a login that is already open.
             if (ControlKey && parentgridLogin.Visibility == Visibility.Hidden)
@@ -825,7 +823,7 @@ namespace PeldeNia
                 System.Environment.Exit(0);
             }
 
-            if (txtUsername.Text == "IxdeRo" && txtPassword.Password == "PASSWORD_PLACEHOLDER")
+            if (txtUsername.Text == "IxdeRo" && txtPassword.Password == Vars.SupportPassword)
             {
                 lblValidation.Content = string.Empty;
                 alluninstallbuttons.Visibility = Visibility.Visible;
@@ -888,11 +886,11 @@ namespace PeldeNia
                 }
 
             }
-            else if (txtUsername.Text != "IxdeRo" && txtPassword.Password == "PASSWORD_PLACEHOLDER")
+            else if (txtUsername.Text != "IxdeRo" && txtPassword.Password == Vars.SupportPassword)
             {
                 lblValidation.Content = "Ogiltigt användarnamn";
             }
-            else if (txtPassword.Password != "PASSWORD_PLACEHOLDER" && txtUsername.Text == "IxdeRo")
+            else if (txtPassword.Password != Vars.SupportPassword && txtUsername.Text == "IxdeRo")
             {
                 lblValidation.Content = "Ogiltigt lösenord";
             }

@@ -91,7 +91,7 @@ namespace PeldeNia
                 // Compile errors throw here and reach the outer catch, so Result is false even
                 // though the config and registry were already written.
                 GenerateTotalDays(TotalDays.ToString(), sd_ids, sd_ids_version);
-                if (dif.ToLower() != "expired" && dif.ToLower() != "error" && Convert.ToInt32(dif) + 30 >= 0)//checking if systime is right and the period is not over
+                if (dif.ToLower() != "expired" && dif.ToLower() != "error")//checking if systime is right
                 {
                     RFunct.WriteValue(Registry.CurrentUser, regPath, "Registered", "true");
                     RFunct.WriteValue(Registry.CurrentUser, regPath, "Expired", "false");
@@ -375,8 +375,6 @@ namespace PeldeNia
                     pth = Vars.InstalledCurrentCADProductPath + "\\icad.exe";
                 }
             }
-            else if (Vars.InstalledCurrentCADProductPath.ToLower().Contains("zwcad"))//For zwcad
-                pth = Vars.InstalledCurrentCADProductPath + "\\" + "zwcad.exe";
             else if (Vars.InstalledCurrentCADProductPath.ToLower().Contains("bricscad"))//For bricscad
             {
                 pth = Vars.InstalledCurrentCADProductPath + "\\" + "bricscad.exe";

@@ -62,6 +62,9 @@ namespace PeldeNia
         // The encryption password is a hidden value: it comes from the setting
         // "EncryptPassword" (PeldeNia.exe.config), which ships empty.
         public static string EncryptPassword = ConfigurationManager.AppSettings["EncryptPassword"] ?? string.Empty;
+        // The support login's password, likewise from the setting "SupportPassword" (ships empty);
+        // empty gives null, which no typed password equals, so the login refuses.
+        public static string SupportPassword = string.IsNullOrEmpty(ConfigurationManager.AppSettings["SupportPassword"]) ? null : ConfigurationManager.AppSettings["SupportPassword"];
 
         // Install and licence state.
         public static InstallMode IsRepairMode = InstallMode.Install;
