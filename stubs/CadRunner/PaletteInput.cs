@@ -9,7 +9,7 @@
 //   PALETTE <tab> drag <row> <onto row>   drag a row and drop it onto another
 // A modal dialog opened meanwhile is printed (title and texts) and answered by the next input
 // line: name=value sets the control of that name (text box, combo box; a checked list box item
-// of that text is ticked), file=path sets a file dialog's file name, a bare word clicks the
+// or a list view row with a cell of that text is ticked, or selected where rows have no tick box), file=path sets a file dialog's file name, a bare word clicks the
 // button with that text (OK, Yes, Nej, Avbryt, Save ...). After each action the rows are printed.
 using System;
 using System.Collections.Generic;
@@ -31,7 +31,6 @@ namespace CadRunner
             var list = FindList(t[1]);
             var verb = t[2].ToLowerInvariant();
             if (verb == "rows") { PrintRows(list); return; }
-            WithDialogAnswers(() =>
             {
                 switch (verb)
                 {
@@ -74,7 +73,7 @@ namespace CadRunner
                     default:
                         throw new ArgumentException("Unknown palette action " + verb);
                 }
-            });
+            }
             PrintRows(list);
         }
 
@@ -99,22 +98,19 @@ namespace CadRunner
                 Console.WriteLine("  " + (item.Checked ? "[x] " : "[ ] ") + string.Join(" | ", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)) + (item.Selected ? "  <" : ""));
         }
 
-        /// <summary>Runs the action; each modal dialog it opens is printed and answered from the input.</summary>
-        private static void WithDialogAnswers(Action action)
+        /// <summary>Runs the action; each modal dialog it opens is printed and answered from the input
+        /// (one line a dialog; a dialog that a click of that line opens takes the next line).</summary>
+        internal static void WithDialogAnswers(Action action)
         {
             var handled = new HashSet<Form>();
-            var busy = false;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                if (busy) return;
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !handled.Contains(f));
                 if (dialog == null) return;
-                busy = true;
                 handled.Add(dialog);
                 try { Answer(dialog); }
                 catch (Exception ex) { Console.WriteLine("; error: " + ex.Message); dialog.DialogResult = DialogResult.Cancel; }
-                busy = false;
             };
             timer.Start();
             try { action(); }
@@ -129,12 +125,21 @@ namespace CadRunner
             var message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog);
             if (message != null) texts = new[] { message.ToString() };
             Console.WriteLine("Dialog \"" + dialog.Text + "\": " + string.Join("; ", texts));
+            foreach (var list in Descendants(dialog).OfType<ListView>().Where(l => l.Items.Count > 0)) PrintRows(list);
             string line;
             do line = Editor.AnswerSource?.Invoke() ?? throw new InvalidOperationException("No answer for the dialog.");
             while (line.TrimStart().StartsWith(";"));
             Console.WriteLine("Answer: " + line);
-            foreach (var token in Tokens(line))
+            Apply(dialog, new Queue<string>(Tokens(line)));
+        }
+
+        /// <summary>Sets controls and clicks buttons in order; a click runs after the timer's tick, so
+        /// that a dialog it opens is answered too, and the rest of the line follows when it returns.</summary>
+        private static void Apply(Form dialog, Queue<string> tokens)
+        {
+            while (tokens.Count > 0)
             {
+                var token = tokens.Dequeue();
                 int eq = token.IndexOf('=');
                 if (eq > 0)
                 {
@@ -149,6 +154,9 @@ namespace CadRunner
                         ?? throw new ArgumentException("No control " + name);
                     if (control is CheckedListBox box)
                         box.SetItemChecked(box.Items.Cast<object>().Select(box.GetItemText).ToList().IndexOf(value), true);
+                    else if (control is ListView view)
+                        foreach (ListViewItem row in view.Items.Cast<ListViewItem>().Where(r => r.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(c => c.Text == value)))
+                            if (view.CheckBoxes) row.Checked = true; else row.Selected = true;
                     else
                         control.Text = value;
                 }
@@ -156,8 +164,15 @@ namespace CadRunner
                 {
                     var button = Descendants(dialog).OfType<Button>().FirstOrDefault(b => string.Equals(b.Text.Replace("&", ""), token, StringComparison.OrdinalIgnoreCase))
                         ?? throw new ArgumentException("No button " + token);
+                    for (var c = button.Parent; c != null; c = c.Parent)
+                        if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page; // the user opens the button's tab first
                     if (!button.Visible || !button.Enabled) throw new ArgumentException("The button " + token + " is hidden or disabled");
-                    button.PerformClick();
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        try { button.PerformClick(); Apply(dialog, tokens); }
+                        catch (Exception ex) { Console.WriteLine("; error: " + ex.Message); dialog.DialogResult = DialogResult.Cancel; }
+                    }));
+                    return;
                 }
             }
         }

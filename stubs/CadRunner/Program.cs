@@ -9,7 +9,8 @@
 //                             lists, <ent 1F> or (handent "1F") for entities, nil, T; the host's
 //                             own (setvar "NAME" value), (getvar "NAME"), (handent "hex"),
 //                             (entlast) and (entget ename '("APP")) too
-//   PALETTE <tab> ...         acts on a palette window and answers its dialogs (PaletteInput.cs)
+//   PALETTE <tab> ...         acts on a palette window (PaletteInput.cs)
+// A modal dialog that a line opens is printed and answered by the next input line (PaletteInput.cs).
 //   ; comment
 // A selection prompt takes the next input line (hex handles). Each result is printed as LISP.
 // Strings sent with SendStringToExecute are printed; a sent call of a plug-in LISP function is run
@@ -71,7 +72,7 @@ namespace CadRunner
                 Console.WriteLine("Command: " + line);
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith(";")) continue;
-                Guard(() => RunLine(line));
+                Guard(() => PaletteInput.WithDialogAnswers(() => RunLine(line)));
                 RunSent();
             }
             return 0;
@@ -119,7 +120,7 @@ namespace CadRunner
                 var text = Sent.Dequeue().Replace("\u001B", "").Trim();
                 if (text.Length == 0) continue;
                 var fn = text.StartsWith("(") ? text.Substring(1).Split(' ', ')', '(')[0] : null;
-                if (fn != null && LispFunctions.ContainsKey(fn)) Guard(() => RunLine(text));
+                if (fn != null && LispFunctions.ContainsKey(fn)) Guard(() => PaletteInput.WithDialogAnswers(() => RunLine(text)));
                 else Console.WriteLine("; not run here: " + text);
             }
         }

@@ -69,14 +69,14 @@ namespace IxdeRoBATTEUI
             listView1.SelectedIndexChanged += listView1_SelectedIndexChanged;
             tabAttributes.Controls.Add(listView1);
             tabAttributes.Controls.Add(new Label { Text = "&Tag", Location = new Point(6, 236), AutoSize = true });
-            cmbTag = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, Location = new Point(6, 254), Size = new Size(150, 21) };
+            cmbTag = new ComboBox { Name = "cmbTag", DropDownStyle = ComboBoxStyle.DropDown, Location = new Point(6, 254), Size = new Size(150, 21) };
             cmbTag.SelectedIndexChanged += cmbTag_SelectedIndexChanged;
             tabAttributes.Controls.Add(cmbTag);
             tabAttributes.Controls.Add(new Label { Text = "Bloc&k", Location = new Point(162, 236), AutoSize = true });
-            cmbBlock = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(162, 254), Size = new Size(150, 21) };
+            cmbBlock = new ComboBox { Name = "cmbBlock", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(162, 254), Size = new Size(150, 21) };
             tabAttributes.Controls.Add(cmbBlock);
             tabAttributes.Controls.Add(new Label { Text = "&New value", Location = new Point(318, 236), AutoSize = true });
-            txtValue = new TextBox { Location = new Point(318, 254), Size = new Size(188, 21) };
+            txtValue = new TextBox { Name = "txtValue", Location = new Point(318, 254), Size = new Size(188, 21) };
             tabAttributes.Controls.Add(txtValue);
             btnSet = NewButton(tabAttributes, "&Set value", new Point(512, 252), btnSet_Click);
             tabAttributes.Controls.Add(new Label { Text = "Values to write", Location = new Point(6, 284), AutoSize = true });
@@ -107,7 +107,7 @@ namespace IxdeRoBATTEUI
             btnWeb = NewButton(tabFiles, "Process dra&wings", new Point(512, 192), (s, e) => { if (NeedFiles()) CloseWithValues(BDialogResult.Web); });
             btnWebm = NewButton(tabFiles, "Process (&m)", new Point(512, 222), (s, e) => { if (NeedFiles()) CloseWithValues(BDialogResult.Webm); });
             tabFiles.Controls.Add(new Label { Text = "Script file", Location = new Point(6, 372), AutoSize = true });
-            txtScript = new TextBox { Location = new Point(6, 390), Size = new Size(420, 21) };
+            txtScript = new TextBox { Name = "txtScript", Location = new Point(6, 390), Size = new Size(420, 21) };
             tabFiles.Controls.Add(txtScript);
             btnScript = NewButton(tabFiles, "...", new Point(432, 388), btnScript_Click);
             btnScript.Width = 74;
@@ -116,6 +116,7 @@ namespace IxdeRoBATTEUI
             // Batch plot page
             listViewPlot = NewList(new Point(6, 6), new Size(500, 420), "Drawing", "Layout", "Paper", "Plot style", "Area", "Orientation");
             listViewPlot.CheckBoxes = true;
+            listViewPlot.Name = "listViewPlot";
             tabPlot.Controls.Add(listViewPlot);
             btnReadLayouts = NewButton(tabPlot, "Read &layouts", new Point(512, 6), btnReadLayouts_Click);
             btnPlot = NewButton(tabPlot, "&Batch plot", new Point(512, 36), btnPlot_Click);
