@@ -109,8 +109,10 @@ namespace CadRunner
                 var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !handled.Contains(f));
                 if (dialog == null) return;
                 handled.Add(dialog);
+                timer.Stop(); // the answer is awaited with window messages flowing
                 try { Answer(dialog); }
                 catch (Exception ex) { Console.WriteLine("; error: " + ex.Message); dialog.DialogResult = DialogResult.Cancel; }
+                timer.Start();
             };
             timer.Start();
             try { action(); }

@@ -13,6 +13,8 @@
 // A modal dialog that a line opens is printed and answered by the next input line (PaletteInput.cs).
 //   ; comment
 // A selection prompt takes the next input line (hex handles). Each result is printed as LISP.
+// While it waits for a line, and after each line, the runner handles window messages, so a window
+// the plug-in shows (the PaletteSet) is drawn and can be worked with the mouse.
 // Strings sent with SendStringToExecute are printed; a sent call of a plug-in LISP function is run
 // after the current line.
 using System;
@@ -22,6 +24,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using IntelliCAD.ApplicationServices;
 using IntelliCAD.EditorInput;
 using Teigha.DatabaseServices;
@@ -38,6 +41,7 @@ namespace CadRunner
         private static readonly Dictionary<Tuple<Document, Type>, object> Instances = new Dictionary<Tuple<Document, Type>, object>();
         private static readonly Queue<string> Sent = new Queue<string>();
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        private static readonly System.Collections.Concurrent.BlockingCollection<string> Lines = new System.Collections.Concurrent.BlockingCollection<string>();
 
         public static int Main(string[] args)
         {
@@ -47,7 +51,13 @@ namespace CadRunner
                 return 2;
             }
             var input = args.Length > 2 ? new StreamReader(args[2]) : Console.In;
-            Editor.AnswerSource = () => input.ReadLine();
+            new Thread(() =>
+            {
+                string read;
+                while ((read = input.ReadLine()) != null) Lines.Add(read);
+                Lines.CompleteAdding();
+            }) { IsBackground = true }.Start();
+            Editor.AnswerSource = () => NextLine(false);
             Host.StringSent += (doc, text) => Sent.Enqueue(text);
             Host.OpenDrawing(args[0]);
             Console.WriteLine("Opened " + Host.DocumentManager.MdiActiveDocument.Name);
@@ -67,15 +77,31 @@ namespace CadRunner
             RunSent();
 
             string line;
-            while ((line = input.ReadLine()) != null)
+            while ((line = NextLine(true)) != null)
             {
                 Console.WriteLine("Command: " + line);
                 line = line.Trim();
                 if (line.Length == 0 || line.StartsWith(";")) continue;
                 Guard(() => PaletteInput.WithDialogAnswers(() => RunLine(line)));
                 RunSent();
+                System.Windows.Forms.Application.DoEvents();
             }
+            System.Windows.Forms.Application.Exit(); // closes the windows while the display is still there
             return 0;
+        }
+
+        /// <summary>The next input line; window messages are handled while it waits (and, between lines,
+        /// what the user's clicks sent is run).</summary>
+        private static string NextLine(bool betweenLines)
+        {
+            string line;
+            while (!Lines.TryTake(out line, 20))
+            {
+                if (Lines.IsCompleted) return null;
+                System.Windows.Forms.Application.DoEvents();
+                if (betweenLines) RunSent();
+            }
+            return line;
         }
 
         private static void Guard(Action action)
