@@ -18,7 +18,7 @@
 //   CURRENT <layout>                  the current layout (CTAB); Model by default
 //   BLOCK <name> ... ENDBLOCK         a block definition; the entity lines between belong to it
 //   SPACE <layout>                    entity lines that follow go to that layout's space (Model first)
-//   LINE <handle> <layer> <p1> <p2>
+//   LINE <handle> <layer> <p1> <p2> [normal]   normal: x,y,z of its plane's normal (Z by default)
 //   PLINE <handle> <layer> [closed] <p> <p> ...   lightweight polyline (elevation: z of the first point)
 //   POLYLINE2D <handle> <layer> <p> ...  POLYLINE3D <handle> <layer> <p> ...
 //   SPLINE <handle> <layer> <control point> ...
@@ -91,7 +91,7 @@ namespace Teigha.DatabaseServices
                                 break;
                             case "ENDBLOCK": block = null; break;
                             case "SPACE": space = Space(db, t[1]); block = null; paperNamed |= !t[1].Equals("Model", StringComparison.OrdinalIgnoreCase); break;
-                            case "LINE": Append(db, target, new Line(Pt(t[3]), Pt(t[4])), t); break;
+                            case "LINE": Append(db, target, new Line(Pt(t[3]), Pt(t[4])) { Normal = t.Count > 5 ? Pt(t[5]) - Point3d.Origin : Vector3d.ZAxis }, t); break;
                             case "PLINE":
                                 {
                                     bool closed = t[3].Equals("closed", StringComparison.OrdinalIgnoreCase);

@@ -352,7 +352,7 @@ namespace Tests.BATTEUICommands
             var app = new ExtApp();
             var p = new Teigha.Geometry.Point3d(1, 2, 3);
             ResultBuffer Call(string h) => app.eltrans(new ResultBuffer(new TypedValue((int)LispDataType.Point3d, p), new TypedValue((int)LispDataType.Text, h)));
-            Assert.Equal(p, (Teigha.Geometry.Point3d)Call("35").AsArray().Single().Value);
+            Assert.Equal(new Teigha.Geometry.Point3d(3, 1, 2), (Teigha.Geometry.Point3d)Call("35").AsArray().Single().Value); // normal X: x along world Y, y along world Z
             Assert.Empty(Call("30").AsArray());
             Assert.Contains("pt2trans in Transformby ECS: ", Host.Printed.ToString());
         }

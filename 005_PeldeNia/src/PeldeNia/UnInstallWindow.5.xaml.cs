@@ -86,7 +86,8 @@ namespace PeldeNia
 
         /// <summary>
         /// Reads the update manifest named by the setting UpdateManifest (root element with the
-        /// attributes version and url). A newer version than this one is offered in parentUpdater.
+        /// attributes version and url). A newer version than this one is offered in parentUpdater;
+        /// its url is the new setup's download link.
         /// </summary>
         private void CheckForUpdates()
         {
@@ -99,6 +100,7 @@ namespace PeldeNia
                 string version = (string)m_manifest.Root.Attribute("version");
                 if (new Version(version) > new Version(Vars.DisplayVersion))
                 {
+                    Vars.new_setup_download_link = (string)m_manifest.Root.Attribute("url");
                     lblCheckForUpdates.Content = "Ny version " + version + " av " + Vars.vvscaption + " finns";
                     parentUpdater.Visibility = Visibility.Visible;
                 }
