@@ -18,7 +18,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using IntelliCAD.EditorInput;
 
 namespace CadRunner
 {
@@ -129,8 +128,10 @@ namespace CadRunner
             Console.WriteLine("Dialog \"" + dialog.Text + "\": " + string.Join("; ", texts));
             foreach (var list in Descendants(dialog).OfType<ListView>().Where(l => l.Items.Count > 0)) PrintRows(list);
             string line;
-            do line = Editor.AnswerSource?.Invoke() ?? throw new InvalidOperationException("No answer for the dialog.");
-            while (line.TrimStart().StartsWith(";"));
+            do line = Program.NextLine(false, dialog);
+            while (line != null && line.TrimStart().StartsWith(";"));
+            if (line == null && dialog.Visible && dialog.DialogResult == DialogResult.None) throw new InvalidOperationException("No answer for the dialog.");
+            if (line == null) return; // closed by hand
             Console.WriteLine("Answer: " + line);
             Apply(dialog, new Queue<string>(Tokens(line)));
         }

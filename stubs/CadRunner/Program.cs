@@ -91,13 +91,13 @@ namespace CadRunner
         }
 
         /// <summary>The next input line; window messages are handled while it waits (and, between lines,
-        /// what the user's clicks sent is run).</summary>
-        private static string NextLine(bool betweenLines)
+        /// what the user's clicks sent is run). Null at the end, or once the dialog it answers is closed by hand.</summary>
+        internal static string NextLine(bool betweenLines, System.Windows.Forms.Form answering = null)
         {
             string line;
             while (!Lines.TryTake(out line, 20))
             {
-                if (Lines.IsCompleted) return null;
+                if (Lines.IsCompleted || answering != null && (!answering.Visible || answering.DialogResult != System.Windows.Forms.DialogResult.None)) return null;
                 System.Windows.Forms.Application.DoEvents();
                 if (betweenLines) RunSent();
             }
