@@ -153,8 +153,9 @@ namespace Tests.PeldeNia
         /// copy() for a progeCAD 2024 folder laid out by the test: the family's plug-in (DalbeLor)
         /// is extracted, the loader LISP is written into the CAD folder and hooked into its
         /// icaddoc.lsp after the user's own code, and the UI library's config, which the plug-in reads,
-        /// gets the family, the install folder and the release group. (The run stops later, at the
-        /// managed wrapper EManagedWrapper.dll, a CAD binary not embedded here.)
+        /// gets the family, the install folder and the release group. (The managed wrapper
+        /// EManagedWrapper.dll is not embedded here: its empty file is left open, and whether copy()
+        /// stops at copying it or goes on depends on when the runtime closes that file.)
         /// </summary>
         [Fact]
         public void Copy_ProgeCad_WritesLoaderAndHooksItIntoIcaddoc()
@@ -182,7 +183,10 @@ namespace Tests.PeldeNia
             string icaddoc = File.ReadAllText(Path.Combine(cad, "icaddoc.lsp"));
             Assert.StartsWith("(princ \"user code\")", icaddoc);
             Assert.Contains("IxdeRoEL2_icad2013.lsp\") (load", icaddoc);
-            Assert.Equal(Resource("PeldeNia.icad2024.DalbeLor.dll"), File.ReadAllBytes(Path.Combine(Vars.IxdeRopath, "DalbeLor.dll")));
+            // DalbeLor.dll is moved into the CAD folder when copy() gets that far, else it stays in the install folder.
+            string dalbe = Path.Combine(cad, "DalbeLor.dll");
+            if (!File.Exists(dalbe)) dalbe = Path.Combine(Vars.IxdeRopath, "DalbeLor.dll");
+            Assert.Equal(Resource("PeldeNia.icad2024.DalbeLor.dll"), File.ReadAllBytes(dalbe));
             var ui = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = Path.Combine(Vars.IxdeRopath, "IxdeRoELUI.dll.config") }, System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings;
             Assert.Equal(new[] { "icad", Vars.IxdeRopath, "2013" }, new[] { ui["parentmodulename"].Value, ui["configPath"].Value, ui["acadexe"].Value });
         }

@@ -127,6 +127,13 @@ namespace Tests.PeldeNia
             Assert.Equal(new[] { "Other.lnk" }, Array.ConvertAll(new DirectoryInfo(desk).GetFileSystemInfos(), f => f.Name));
         }
 
+        /// <summary>Whether the process list names the process acad, as GetInstallationPath reads it.</summary>
+        static bool ListedAsAcad(int id)
+        {
+            try { return Array.Exists(Process.GetProcesses(), q => q.Id == id && q.ProcessName.ToLower() == "acad"); }
+            catch (InvalidOperationException) { return false; }
+        }
+
         [Fact]
         public void Cleanup_is_stopped_by_a_running_CAD_program_or_an_open_registration_file()
         {
@@ -144,6 +151,9 @@ namespace Tests.PeldeNia
             {
                 try
                 {
+                    // The started program takes the name acad only once it has been exec'd.
+                    for (int i = 0; i < 100 && !ListedAsAcad(p.Id); i++)
+                        System.Threading.Thread.Sleep(100);
                     FindInstallation(fm);
                     Assert.False(TelmeNix.GblVal.IsCADClosed);
                     Assert.False(TelmeNix.GblVal.IsFilesClosed);
