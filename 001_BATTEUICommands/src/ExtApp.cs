@@ -414,10 +414,10 @@ namespace BATTEUICommands
                             else
                             {
                                 var pp = GetEntityExtents(p_);
-                                // The "0.0000" format uses the current culture. With a comma
-                                // decimal separator, the LISP list would not parse as numbers.
-                                var minpt = "(list " + pp.MinPoint.X.ToString("0.0000") + " " + pp.MinPoint.Y.ToString("0.0000") + " " + pp.MinPoint.Z.ToString("0.0000") + ")";
-                                var maxpt = "(list " + pp.MaxPoint.X.ToString("0.0000") + " " + pp.MaxPoint.Y.ToString("0.0000") + " " + pp.MaxPoint.Z.ToString("0.0000") + ")";
+                                // The "0.0000" format uses the invariant culture, so the LISP list
+                                // always gets a period as the decimal separator.
+                                var minpt = "(list " + pp.MinPoint.X.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + " " + pp.MinPoint.Y.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + " " + pp.MinPoint.Z.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + ")";
+                                var maxpt = "(list " + pp.MaxPoint.X.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + " " + pp.MaxPoint.Y.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + " " + pp.MaxPoint.Z.ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture) + ")";
                                 // zwin is called by name and must be defined in the loaded LISP
                                 // file.
                                 var strb = "(zwin " + minpt + " " + maxpt + ") ";
@@ -730,9 +730,9 @@ namespace BATTEUICommands
             try
             {
                 var doll = IntelliCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
-                // Disposing the database of the open document at the end of this block goes
-                // against the document, which still owns it.
-                using (var db = IntelliCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database)
+                // The database belongs to the open document, which still owns it, so it is not
+                // disposed here.
+                var db = IntelliCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
                 {
                     var tm = db.TransactionManager;
 
@@ -1200,7 +1200,7 @@ namespace BATTEUICommands
                                                 containfunct = true;
                                             }
                                         }
-                                        if (blkck != null && acEnt.GetRXClass().Name == "AcDbBlockReference" && (String.IsNullOrEmpty(block_handle) || containfunct))
+                                        if (blkck != null && acEnt.GetRXClass().Name == "AcDbBlockReference" && ((String.IsNullOrEmpty(block_handle) && String.IsNullOrEmpty(rblockName)) || containfunct))
                                         {
                                             var blkRecId = blkck.BlockTableRecord;
                                             var blkRec = (BlockTableRecord)tm.GetObject(blkRecId, OpenMode.ForRead);
@@ -1375,8 +1375,8 @@ namespace BATTEUICommands
 
         /// <summary>
         /// Attributes of the active drawing across model space and all layouts. rblockName only
-        /// narrows model space. An empty block_handle with a non-empty rblockName still passes
-        /// every model-space block.
+        /// narrows model space. An empty block_handle with a non-empty rblockName passes only
+        /// model-space blocks of that name.
         /// </summary>
         public List<IxdeRoBATTEUI.Attribute> GetAttributesAllLayout(String block_handle, String rblockName)
         {
@@ -1416,7 +1416,7 @@ namespace BATTEUICommands
                                             containfunct = true;
                                         }
                                     }
-                                    if (blkck != null && acEnt.GetRXClass().Name == "AcDbBlockReference" && (String.IsNullOrEmpty(block_handle) || containfunct))
+                                    if (blkck != null && acEnt.GetRXClass().Name == "AcDbBlockReference" && ((String.IsNullOrEmpty(block_handle) && String.IsNullOrEmpty(rblockName)) || containfunct))
                                     {
                                         var blkRecId = blkck.BlockTableRecord;
                                         var blkRec = (BlockTableRecord)tm.GetObject(blkRecId, OpenMode.ForRead);
@@ -1991,7 +1991,7 @@ namespace BATTEUICommands
                             var ss = psr.Value;
                             foreach (var id in ss.GetObjectIds())
                             {
-                                var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
+                                var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForRead);
                                 var br = rf;
                                 var attCol = br.AttributeCollection;
                                 foreach (ObjectId objId in attCol)
@@ -2002,7 +2002,7 @@ namespace BATTEUICommands
                                             (Teigha.DatabaseServices.AttributeReference)
                                                 tr.GetObject(
                                                     objId,
-                                                    OpenMode.ForWrite);
+                                                    OpenMode.ForRead);
                                         if (pAttr.Tag.ToLower() == att.attribute_tag.ToLower())
                                         {
                                             Teigha.DatabaseServices.Handle han = pAttr.Handle;

@@ -229,6 +229,17 @@ namespace Tests.BATTEUICommands
             Assert.Contains(new[] { Second, "Model", "TITLE", "DWGNO", "E-200" }, all);
             Assert.Contains(new[] { "main.dwg", "Model", "TITLE", "DWGNO", "E-100" }, all);
             Assert.Contains(new[] { "main.dwg", "Sheet1", "TITLE", "REV", "B" }, all);
+
+            // In the opened drawing, another block with the picked block's tag, earlier in model
+            // space, is not read.
+            var third = Path.Combine(dir, "third.dwg");
+            File.WriteAllLines(third, File.ReadAllLines(Main).Where(l => !l.StartsWith("INSERT 33") && !l.StartsWith("ATTRIB 34"))
+                .Select(l => l == "SPACE Model" ? l + "\nINSERT 50 0 TAG 50,0\nATTRIB 51 DWGNO \"K1\"" : l));
+            Editor.PendingAnswers.Enqueue("30");
+            Cbatte(new Ui(m => { m.listView2.Items.Clear(); m.AddFiles(new[] { third, Second }); Ui.Click(m.btnPickm); },
+                          m => { all = Rows(m.listViewAll); m.Close(); }));
+            Assert.Contains(new[] { third, "Model", "TITLE", "DWGNO", "E-100" }, all);
+            Assert.DoesNotContain(all, r => r[2] == "TAG");
         }
 
         [Fact]
@@ -301,13 +312,21 @@ namespace Tests.BATTEUICommands
         [Fact]
         public void Zoomatt_SendsZwinAroundTheAttribute_OrSaysNotFound_AndZoomprevSendsZoomprev()
         {
-            var res = Cbatte(new Ui(m => { m.cmbTag.Text = "NOSUCH"; Ui.Click(m.btnZoom); },
+            // On a system whose decimal separator is a comma, the LISP numbers still take a period.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            List<object> res;
+            try
+            {
+                res = Cbatte(new Ui(m => { m.cmbTag.Text = "NOSUCH"; Ui.Click(m.btnZoom); },
                                     m => { m.cmbTag.Text = "REV"; Ui.Click(m.btnZoom); }));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
             Assert.Equal(new object[] { 0 }, res);
             Assert.Contains("Attribute not found to zoom", Wpf());
             var ext = ExtApp.GetEntityExtents("32");
             var min = ext.MinPoint;
-            Assert.Equal(string.Format("(zwin (list {0:0.0000} {1:0.0000} {2:0.0000}) (list {3:0.0000} {4:0.0000} {5:0.0000})) ",
+            Assert.Equal(string.Format(System.Globalization.CultureInfo.InvariantCulture, "(zwin (list {0:0.0000} {1:0.0000} {2:0.0000}) (list {3:0.0000} {4:0.0000} {5:0.0000})) ",
                 min.X, min.Y, min.Z, ext.MaxPoint.X, ext.MaxPoint.Y, ext.MaxPoint.Z), Host.DocumentManager.MdiActiveDocument.SentStrings.Last());
 
             Cbatte(new Ui(m => Ui.Click(m.btnZoomPrev)));
