@@ -448,6 +448,7 @@ namespace iutility
         public static void LoadIxdeRoEL2_acadlsp()
         {
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
+            if (icadObject == null) return;
             // The trailing space ends the input like Enter, so the load expression runs.
             icadObject.ActiveDocument.SendCommand(@"(load ""IxdeRoEL2_icad2013.lsp"") ");
         }
@@ -458,6 +459,7 @@ namespace iutility
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
 
             List<string> textStyles = new List<string>();
+            if (icadObject == null) return textStyles;
             IntelliCAD.TextStyle font = null;
             IntelliCAD.TextStyles textStyleCol = icadObject.ActiveDocument.TextStyles;
             // loop the fonts
@@ -518,6 +520,7 @@ namespace iutility
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
 
             List<string> linetypes = new List<string>();
+            if (icadObject == null) return linetypes;
             IntelliCAD.Linetypes linetypeCol = icadObject.ActiveDocument.Linetypes;
             IntelliCAD.Linetype line = null;
             for (int j = 0; j < linetypeCol.Count; j++)
@@ -782,6 +785,7 @@ namespace iutility
         public static string vlaOffsetCurve(string handle, double offsetdistance)
         {
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
+            if (icadObject == null) return string.Empty;
             Object objHandle = icadObject.ActiveDocument.HandleToObject(handle);
             // The handle must refer to a lightweight polyline, or the cast throws
             // InvalidCastException. A handle that resolves to nothing fails here too.
@@ -799,6 +803,7 @@ namespace iutility
         {
             // get selected line or polylinje and offset it
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
+            if (icadObject == null) return;
             StringBuilder sbhandle = new StringBuilder();
             //EL_HANDLE_TO_OFFSET
             DLLWraper.Invokesds_getenv("EL_HANDLE_TO_OFFSET", sbhandle);
@@ -816,6 +821,7 @@ namespace iutility
         {
             // get selected line or polylinje and offset it
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
+            if (icadObject == null) return;
             StringBuilder sbhandle = new StringBuilder();
             //EL_HANDLE_TO_OFFSET
             DLLWraper.Invokesds_getenv("EL_HANDLE_TO_OFFSET", sbhandle);

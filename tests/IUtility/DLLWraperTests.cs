@@ -133,7 +133,7 @@ namespace Tests.IUtility
             Assert.False(Answering(DLLWraper.getSupportPath, out int dialogs));
             Assert.Equal(1, dialogs);
             Assert.False(Answering(DLLWraper.AddSupportPath));
-            Assert.Throws<NullReferenceException>(() => DLLWraper.vlaOffsetCurve("20", 1.0));
+            Assert.Equal(string.Empty, DLLWraper.vlaOffsetCurve("20", 1.0));
         }
     }
 }
