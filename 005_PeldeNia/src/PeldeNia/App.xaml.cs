@@ -129,9 +129,10 @@ namespace PeldeNia
             #region CatchException
             catch (Exception exc)
             {
-                // Startup failures are only logged, so the application may stay open with no
-                // window.
+                // Startup failures are logged and the application is shut down, so it never
+                // stays open with no window.
                 LogBL.WriteLog(exc.Message + " " + exc.StackTrace);
+                Shutdown(1);
             }
 
             #endregion
