@@ -676,11 +676,11 @@ namespace PeldeNia
                                 swa.WriteLine("        (close unloadfile)");
                                 swa.WriteLine("    )");
                                 swa.WriteLine("  )");
-                                // (ver) holds the release year at characters 13 to 16. SECURELOAD
-                                // is turned off only for the listed years, so the loader's files
-                                // load without trusted-location prompts. A new release year has to
-                                // be added to this list.
-                                swa.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\") (= (substr (ver) 13 4) \"2024\")) (setvar \"SECURELOAD\" 0)) ");
+                                // (ver) holds the release year at characters 13 to 16. For the
+                                // listed years the install folder is added to TRUSTEDPATHS, so the
+                                // loader's files load without trusted-location prompts. A new
+                                // release year has to be added to this list.
+                                swa.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\") (= (substr (ver) 13 4) \"2024\")) (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
                                 swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 swa.WriteLine("(if (= loaded nil)");
                                 // The menu loads only when both the UI library and the .mnu file
@@ -835,8 +835,8 @@ namespace PeldeNia
                         swa.WriteLine("        (close unloadfile)");
                         swa.WriteLine("    )");
                         swa.WriteLine("  )");
-                        // SECURELOAD is turned off only when the version string reports 2014.
-                        swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (setvar \"SECURELOAD\" 0)) ");
+                        // The install folder is added to TRUSTEDPATHS only when the version string reports 2014.
+                        swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
                         swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                         swa.WriteLine("(if (= loaded nil)");
                         swa.WriteLine("(if (and (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + directorypathnew + Vars.vvsfilename + ".mnu\")) (command \"_menuload\" \"" + directorypathnew + Vars.vvsfilename + ".mnu\") (if (or (= (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -1145,7 +1145,7 @@ namespace PeldeNia
                                 swa.WriteLine("        (close unloadfile)");
                                 swa.WriteLine("    )");
                                 swa.WriteLine("  )");
-                                swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (setvar \"SECURELOAD\" 0)) ");
+                                swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
                                 swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 swa.WriteLine("(if (= loaded nil)");
                                 swa.WriteLine("(if (and (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + directorypathnew + Vars.vvsfilename + ".cui\")) (command \"_menuload\" \"" + directorypathnew + Vars.vvsfilename + ".cui\") (if (or (= (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -2271,21 +2271,20 @@ namespace PeldeNia
                     // The UI library goes into the product folder, which is where every generated
                     // loader looks for it.
                     readRes(Vars.vvsfilename + "UI.dll", sArray[1], assembly);                   
-                    File.Copy(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll", sArray[1] + "\\WPFControlsEL.dll", true);
+                    if (File.Exists(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll")) File.Copy(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll", sArray[1] + "\\WPFControlsEL.dll", true);
                     if (File.Exists(Vars.IxdeRopath.ToString() + "\\LTCFormEL.dll")) File.Copy(Vars.IxdeRopath.ToString() + "\\LTCFormEL.dll", sArray[1] + "\\LTCFormEL.dll", true);
 
                     if (File.Exists(sArray[1] + "\\IxdeRoEL.install")) File.Delete(sArray[1] + "\\IxdeRoEL.install");
-                    // The install marker is moved, not copied, so after the first product it is
-                    // gone from the install folder and File.Move throws on the next product's
-                    // pass. Any existing target is deleted first because File.Move does not
-                    // overwrite.
-                    File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoEL.install", sArray[1] + "\\IxdeRoEL.install");
+                    // The install marker is copied, not moved, so it stays in the install folder
+                    // for the next product's pass. Any existing target is deleted first.
+                    File.Copy(Vars.IxdeRopath.ToString() + "\\IxdeRoEL.install", sArray[1] + "\\IxdeRoEL.install", true);
                     if (File.Exists(sArray[1] + "\\IxdeRoELgetApplicationStatus.dll")) File.Delete(sArray[1] + "\\IxdeRoELgetApplicationStatus.dll");
                     if (File.Exists(sArray[1] + "\\IxdeRoEL_getApplicationStatus.lsp")) File.Delete(sArray[1] + "\\IxdeRoEL_getApplicationStatus.lsp");
-                    // Same move pattern for the status helper and its LISP, which the loaders find
-                    // on the search path in the product folder.
-                    File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoEL_getApplicationStatus.lsp", sArray[1] + "\\IxdeRoEL_getApplicationStatus.lsp");
-                    File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll", sArray[1] + "\\IxdeRoELgetApplicationStatus.dll");
+                    // The status LISP is copied the same way; the status helper, extracted per
+                    // product when a build exists, is moved. The loaders find both on the search
+                    // path in the product folder.
+                    File.Copy(Vars.IxdeRopath.ToString() + "\\IxdeRoEL_getApplicationStatus.lsp", sArray[1] + "\\IxdeRoEL_getApplicationStatus.lsp", true);
+                    if (File.Exists(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll")) File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll", sArray[1] + "\\IxdeRoELgetApplicationStatus.dll");
                     if (File.Exists(sArray[1] + "\\BATTEUICommands.dll")) File.Delete(sArray[1] + "\\BATTEUICommands.dll");
                     LogBL.WriteLog("Copied before print style folder " + sArray[1] + "\\" + Vars.vvsfilename + "UI.dll");
 

@@ -674,10 +674,10 @@ namespace PeldeNia
                                 sw.WriteLine("        (close unloadfile)");
                                 sw.WriteLine("    )");
                                 sw.WriteLine("  )");
-                                // Characters 13 to 16 of (ver) hold the release year. SECURELOAD
-                                // is switched off only for the years listed, so unsigned loading
-                                // of the add-on is not blocked there.
-                                sw.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\")) (setvar \"SECURELOAD\" 0)) ");
+                                // Characters 13 to 16 of (ver) hold the release year. The install
+                                // folder is added to TRUSTEDPATHS only for the years listed, so
+                                // loading of the add-on is not blocked there.
+                                sw.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\")) (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + add.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + add.TrimEnd('\\') + "\")))) ");
                                 sw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 sw.WriteLine("(if (= loaded nil)");
                                 // The menu is loaded only when both the UI DLL and the .mnu exist.
@@ -827,8 +827,8 @@ namespace PeldeNia
                         zwsw.WriteLine("        (close unloadfile)");
                         zwsw.WriteLine("    )");
                         zwsw.WriteLine("  )");
-                        // Only the 2014 year string turns off SECURELOAD here.
-                        zwsw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (setvar \"SECURELOAD\" 0)) ");
+                        // Only the 2014 year string adds the install folder to TRUSTEDPATHS here.
+                        zwsw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + zwadd.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + zwadd.TrimEnd('\\') + "\")))) ");
                         zwsw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                         zwsw.WriteLine("(if (= loaded nil)");
                         zwsw.WriteLine("(if (and (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + zwadd + Vars.vvsfilename + ".mnu\")) (command \"_menuload\" \"" + zwadd + Vars.vvsfilename + ".mnu\") (if (or (= (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -1156,7 +1156,7 @@ namespace PeldeNia
                                 sw.WriteLine("        (close unloadfile)");
                                 sw.WriteLine("    )");
                                 sw.WriteLine("  )");
-                                sw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (setvar \"SECURELOAD\" 0)) ");
+                                sw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + spath.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + spath.TrimEnd('\\') + "\")))) ");
                                 sw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 sw.WriteLine("(if (= loaded nil)");
                                 sw.WriteLine("(if (and (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + spath + Vars.vvsfilename + ".cui\")) (command \"_menuload\" \"" + spath + Vars.vvsfilename + ".cui\") (if (or (= (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -2164,7 +2164,7 @@ namespace PeldeNia
                     // The UI DLL is extracted into the CAD folder. Its presence there is the file
                     // the generated scripts test before loading anything.
                     readRes(Vars.vvsfilename + "UI.dll", cadpath[1], asm);
-                    File.Copy(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll", cadpath[1] + "\\WPFControlsEL.dll", true);
+                    if (File.Exists(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll")) File.Copy(Vars.IxdeRopath.ToString() + "\\WPFControlsEL.dll", cadpath[1] + "\\WPFControlsEL.dll", true);
                     if (File.Exists(Vars.IxdeRopath.ToString() + "\\LTCFormEL.dll")) File.Copy(Vars.IxdeRopath.ToString() + "\\LTCFormEL.dll", cadpath[1] + "\\LTCFormEL.dll", true);
 
                     // The install marker is moved, not copied, into the CAD folder, where the
@@ -2178,7 +2178,7 @@ namespace PeldeNia
                     if (File.Exists(cadpath[1] + "\\IxdeRoELgetApplicationStatus.dll")) File.Delete(cadpath[1] + "\\IxdeRoELgetApplicationStatus.dll");
                     if (File.Exists(cadpath[1] + "\\IxdeRoEL_getApplicationStatus.lsp")) File.Delete(cadpath[1] + "\\IxdeRoEL_getApplicationStatus.lsp");
                     File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoEL_getApplicationStatus.lsp", cadpath[1] + "\\IxdeRoEL_getApplicationStatus.lsp");
-                    File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll", cadpath[1] + "\\IxdeRoELgetApplicationStatus.dll");
+                    if (File.Exists(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll")) File.Move(Vars.IxdeRopath.ToString() + "\\IxdeRoELgetApplicationStatus.dll", cadpath[1] + "\\IxdeRoELgetApplicationStatus.dll");
 
                     // Each listed print-style path is overwritten with the bundled CTB from the
                     // install folder. A path that is the bundled file itself is skipped, so the
