@@ -43,7 +43,7 @@ namespace PeldeNia
         public static void Encrypt(string fileIn, string fileOut, string Password)
         {
             FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
             byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
             Rijndael alg = Rijndael.Create();
@@ -98,7 +98,7 @@ namespace PeldeNia
         public static void Decrypt(string fileIn, string fileOut, string Password)
         {
             FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fsOut = new FileStream(fileOut, FileMode.Create, FileAccess.Write);
             byte[] btSalt = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
             PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password, btSalt);
             Rijndael alg = Rijndael.Create();
