@@ -22,7 +22,7 @@ namespace Tests.PeldeNia
         const string Uninstall = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
         const string Guid4 = @"Software\wow6432node\microsoft\windows\currentversion\uninstall\{1D240F54-4ABE-4A72-B6D3-CFDD2F562031}";
         const string CadKey = @"SOFTWARE\Autodesk\AutoCAD\R23.1\ACAD-3001:409";
-        readonly string root, inst, cad, desk;
+        readonly string root, inst, cad, desk, plotters;
 
         public MaintTests()
         {
@@ -32,7 +32,8 @@ namespace Tests.PeldeNia
             inst = Path.Combine(root, "IxdeRo", "IxdeRo EL Ver4");
             cad = Path.Combine(root, "AutoCAD 2020");
             desk = Path.Combine(root, "Desktop");
-            foreach (string d in new[] { inst, cad, desk }) Directory.CreateDirectory(d);
+            plotters = Path.Combine(root, "Plotters");
+            foreach (string d in new[] { inst, cad, desk, plotters }) Directory.CreateDirectory(d);
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desk);
             if (Environment.GetEnvironmentVariable("ALLUSERSPROFILE") == null)
                 Environment.SetEnvironmentVariable("ALLUSERSPROFILE", root);
@@ -44,6 +45,8 @@ namespace Tests.PeldeNia
             Registry.LocalMachine.DeleteSubKeyTree(Uninstall + "\\" + Vars.vvsdirektVersion, false);
             Registry.CurrentUser.DeleteSubKeyTree(Vars.HKEY_CURRENT_USER_SETTINGS, false);
             Registry.Users.DeleteSubKeyTree("S-1-5-21-test", false);
+            Registry.CurrentUser.DeleteSubKeyTree(CadKey + @"\Profiles", false);
+            Vars.IsRepairMode = InstallMode.Install;
             try { Directory.Delete(root, true); } catch (Exception) { }
         }
 
@@ -81,6 +84,7 @@ namespace Tests.PeldeNia
             settings.SetValue("Registered", "false");
             settings.SetValue("CADProgram", "AutoCAD 2020");
             Registry.CurrentUser.CreateSubKey(CadKey + @"\FixedProfile\General").SetValue("evalidlicense", "TRUE");
+            Registry.CurrentUser.CreateSubKey(CadKey + @"\Profiles\<<Unnamed Profile>>\General").SetValue("PrinterConfigDir", plotters);
             File.WriteAllText(Path.Combine(inst, Vars.vvsfilename + ".in"), cad + "$AutoCAD 2020$" + CadKey);
             foreach (string f in new[] { "uninst.isu", "IxdeRoEL.sys", "IxdeRoEL.config", "LTCFormEL.dll", "IxdeRoELUI.dll", "PeldeNia.exe", @"IxdeRoPDFWriter\Driver\X64\drv.dll", @"Support\x.lsp" })
                 File_(inst, f);
@@ -88,7 +92,10 @@ namespace Tests.PeldeNia
                 File_(cad, f);
             File_(desk, Vars.vvsdirektVersion + ".lnk");
             File_(desk, "Other.lnk");
+            foreach (string f in new[] { "IxdeRo DWG To MEGA PDF ACAD.pc3", "IxdeRo PDF Writer_acad_A3L.pc3", "Other.pc3" })
+                File_(plotters, f);
 
+            Vars.IsRepairMode = InstallMode.UnInstall; // as Avinstallera sets it
             TelmeNix.frmMain fm = new TelmeNix.frmMain();
             fm.Form1_Load(null, null);
             TelmeNix.GblVal.selectedVersion = Vars.vvsdirektVersion;
@@ -125,6 +132,7 @@ namespace Tests.PeldeNia
             Assert.Equal(new[] { "IxdeRoELUI.dll", "PeldeNia.exe" }, Array.ConvertAll(new DirectoryInfo(inst).GetFileSystemInfos(), f => f.Name).OrderBy());
             Assert.Equal(new[] { "acad.exe" }, Array.ConvertAll(new DirectoryInfo(cad).GetFileSystemInfos(), f => f.Name));
             Assert.Equal(new[] { "Other.lnk" }, Array.ConvertAll(new DirectoryInfo(desk).GetFileSystemInfos(), f => f.Name));
+            Assert.Equal(new[] { "Other.pc3" }, Array.ConvertAll(new DirectoryInfo(plotters).GetFileSystemInfos(), f => f.Name));
         }
 
         /// <summary>Whether the process list names the process acad, as GetInstallationPath reads it.</summary>

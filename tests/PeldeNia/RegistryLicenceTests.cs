@@ -35,6 +35,8 @@ namespace Tests.PeldeNia
         {
             RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\Autodesk\AutoCAD\R24.0", "ProductName", "AutoCAD 2021");
             RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\Autodesk\AutoCAD\R24.0", "Location", @"C:\Program Files\Autodesk\AutoCAD 2021");
+            RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\Autodesk\AutoCAD\R19.1", "ProductName", "AutoCAD 2014");
+            RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\Autodesk\AutoCAD\R19.1", "Location", @"C:\Program Files\Autodesk\AutoCAD 2014");
             RFunct.WriteValue(Registry.LocalMachine, @"Software\Bricsys\BricsCAD\v22x64", "InstallDir", @"C:\Program Files\Bricsys\BricsCAD V22 en_US");
             RFunct.WriteValue(Registry.CurrentUser, @"Software\Bricsys\BricsCAD\v22x64\en_US", "FullVersion", "22.1.07 Pro");
             RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\PSOFT\progeCAD x64\R22", "CurDir", @"C:\Program Files\progeCAD 2022 Professional ENG");
@@ -47,6 +49,8 @@ namespace Tests.PeldeNia
             string[][] found = Vars.acadList.Cast<string[]>().ToArray();
 
             Assert.Contains(found, e => e[0] == "AutoCAD 2021" && e[1] == @"C:\Program Files\Autodesk\AutoCAD 2021\" && e[2].ToLower() == @"software\autodesk\autocad\r24.0");
+            // A release key without an "R2" segment is an older release; it stops no other.
+            Assert.Contains(found, e => e[0] == "AutoCAD 2014" && e[1] == @"C:\Program Files\Autodesk\AutoCAD 2014\");
             Assert.Contains(found, e => e[0] == "BricsCAD V22 en_US" && e[2].ToLower() == @"software\bricsys\bricscad\v22x64");
             Assert.Contains(found, e => e[0] == "progeCAD 2022 Professional ENG" && e[3] == "22.0.10.6");
             // Each install once, though every listed key of its family leads to it.

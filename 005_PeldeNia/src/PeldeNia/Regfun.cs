@@ -48,9 +48,9 @@ namespace PeldeNia
         /// </summary>
         public struct TOKEN_PRIVILEGES
         {
+            public int PrivilegeCount;
             public LUID Luid;
             public int Attributes;
-            public int PrivilegeCount;
         }
 
         public void DoReg()
@@ -393,11 +393,10 @@ namespace PeldeNia
                                 string[] keys = subKey.Split('\\');
                                 string r = keys.Where(k => k.ToLower().StartsWith("r2")).FirstOrDefault();
 
-                                // Only sub-keys with a path segment starting "r2" get here.
+                                // Sub-keys with a path segment starting "r2" are parsed.
                                 // "R24.1" yields 24.1 and "R24.3" yields 24.3. If no segment
-                                // matches, r is null and the call throws, which the outer catch
-                                // logs.
-                                double rv = ConvertToDouble(r.ToLower().Replace("r", string.Empty));
+                                // matches, the key is treated as an older release.
+                                double rv = r == null ? 0.0 : ConvertToDouble(r.ToLower().Replace("r", string.Empty));
 
                                 // Only releases below 24.2 get a trailing backslash on Location.
                                 // For example, R24.1 gets one and R24.2 and later do not.
@@ -918,7 +917,7 @@ namespace PeldeNia
                 }
                 // InstallMode 0 is compared numerically here, while the other branches compare
                 // against InstallMode.Install. The else-if runs only when this condition is false.
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != 0)
+                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != 0 && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1010,9 +1009,9 @@ namespace PeldeNia
                     }
                 }
 
-                // When the mode is not Install, this branch wins, so the UnInstall else-if below
-                // only runs if UnInstall equals Install.
-                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                // This branch runs in modes other than Install and UnInstall; the UnInstall
+                // else-if below handles uninstall.
+                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1347,7 +1346,7 @@ namespace PeldeNia
                 }
                 // This block and the one at 1369 use the same condition, so a matching profile
                 // adds both sets of plot configuration paths.
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1472,7 +1471,7 @@ namespace PeldeNia
                     }
                 }
 
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1558,7 +1557,7 @@ namespace PeldeNia
                     }
                 }
 
-                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
