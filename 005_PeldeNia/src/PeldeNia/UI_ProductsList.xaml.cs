@@ -441,17 +441,20 @@ namespace PeldeNia
 
         private void txt_path_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // Forces exactly one trailing backslash and collapses doubled separators. Setting Text
-            // raises TextChanged again; on that pass the text already ends in "\" and the replace
-            // changes nothing, so the recursion stops. A UNC prefix "\\" is also collapsed to "\".
-            if (!txt_path.Text.EndsWith(@"\"))
+            // Forces exactly one trailing backslash and collapses doubled separators, keeping the
+            // caret where it was; an empty box is left empty. Setting Text raises TextChanged
+            // again; on that pass the text is already normalised and nothing is set, so the
+            // recursion stops. A UNC prefix "\\" is also collapsed to "\".
+            string normalised = txt_path.Text.Replace(@"\\", @"\");
+            if (normalised != string.Empty && !normalised.EndsWith(@"\"))
             {
-                
-                txt_path.Text = txt_path.Text.Replace(@"\\", @"\") + @"\";
+                normalised += @"\";
             }
-            else
+            if (normalised != txt_path.Text)
             {
-                txt_path.Text = txt_path.Text.Replace(@"\\", @"\");
+                int caret = txt_path.CaretIndex;
+                txt_path.Text = normalised;
+                txt_path.CaretIndex = Math.Min(caret, normalised.Length);
             }
             Vars.IxdeRopath = txt_path.Text.ToString();
         }
