@@ -160,11 +160,11 @@ namespace TelmeNix
 				{
 					//delete all versions
 					RegistryKey crntusr = Microsoft.Win32.Registry.CurrentUser;
-					// If the Settings key does not exist, OpenSubKey returns null, GetValueNames
-					// throws, and the rest of this try block is skipped. That includes removing
-					// the uninstall GUID key.
+					// If the Settings key does not exist, OpenSubKey returns null and there are
+					// no values to delete. The rest of this try block still runs, including
+					// removing the uninstall GUID key.
 					RegistryKey subKey = crntusr.OpenSubKey("Software\\" + GblVal.filename + "\\Settings");
-					string[] currentUserValueNames = subKey.GetValueNames();
+					string[] currentUserValueNames = subKey != null ? subKey.GetValueNames() : new string[0];
 
 					// Only the values directly under Settings are deleted, not subkeys. Their
 					// names come from the current user only, and the same names are then removed
@@ -379,7 +379,7 @@ namespace TelmeNix
 					}
 
 					//mnu groups
-					if (selecteditems.Contains("Unload Menus from CAD application [Path must be selected]") && path.ToLower().Contains("progecad"))
+					if (path != null && selecteditems.Contains("Unload Menus from CAD application [Path must be selected]") && path.ToLower().Contains("progecad"))
 					{
 						//REMOVE TOOLBARS and MENU AS WELL
 
