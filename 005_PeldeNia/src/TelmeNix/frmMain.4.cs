@@ -316,6 +316,8 @@ namespace TelmeNix
                     str2 = "CAD Program";
                 }
 
+                if (str2 == null) str2 = "CAD Program";
+
                 PeldeNia.Regfun regfun = new PeldeNia.Regfun();
 
                 // Install mode is set only for the duration of regfun.DoReg and is put back to
