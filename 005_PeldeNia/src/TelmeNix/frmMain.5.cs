@@ -200,12 +200,11 @@ namespace TelmeNix
                     {
                         if (filelnk.Name.ToLower().StartsWith(GblVal.Productcaption[GblVal.filename].ToString().ToLower()))
                         {
-                            // A shortcut whose full path contains "lt" anywhere is kept unless the
+                            // A shortcut whose file name contains "lt" anywhere is kept unless the
                             // selected product's filename also contains "lt". This lets removing
                             // the full edition leave LT-edition shortcuts in place. The test is a
-                            // plain substring match on the lowercased path, not just the file
-                            // name.
-                            if (filelnk.FullName.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
+                            // plain substring match on the lowercased file name.
+                            if (filelnk.Name.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
                                 continue;
                             filelnk.Delete();
                             shortcutRemoveStatus = true;
@@ -233,7 +232,7 @@ namespace TelmeNix
                     {
                         if (filelnk.Name.ToLower().StartsWith(GblVal.Productcaption[GblVal.filename].ToString().ToLower()))
                         {
-                            if (filelnk.FullName.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
+                            if (filelnk.Name.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
                                 continue;
                             filelnk.Delete();
                             shortcutRemoveStatus = true;
@@ -256,7 +255,7 @@ namespace TelmeNix
                     {
                         if (filelnk.Name.ToLower().StartsWith(GblVal.Productcaption[GblVal.filename].ToString().ToLower()))
                         {
-                            if (filelnk.FullName.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
+                            if (filelnk.Name.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
                                 continue;
                             filelnk.Delete();
                             shortcutRemoveStatus = true;
@@ -324,7 +323,7 @@ namespace TelmeNix
                     {
                         if (filelnk.Name.ToLower().StartsWith(GblVal.Productcaption[GblVal.filename].ToString().ToLower()))
                         {
-                            if (filelnk.FullName.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
+                            if (filelnk.Name.ToLower().Contains("lt") && !GblVal.filename.ToLower().Contains("lt"))
                                 continue;
                             filelnk.Delete();
                             shortcutRemoveStatus = true;
