@@ -147,10 +147,11 @@ namespace TelmeNix
 
         private void radioAutomatic_CheckedChanged(object sender, EventArgs e)
         {
-            // Form1_Load_Auto runs before the flag is cleared, so it still sees the previous
-            // IsManualProcess value.
-            Form1_Load_Auto();
+            // Runs only when the button becomes checked. The flag is cleared before
+            // Form1_Load_Auto runs, so it sees the automatic mode.
+            if (!radioAutomatic.Checked) return;
             GblVal.IsManualProcess = false;
+            Form1_Load_Auto();
         }
 
 
