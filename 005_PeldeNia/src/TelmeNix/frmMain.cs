@@ -208,7 +208,7 @@ namespace TelmeNix
                     appendlog("remove files " + e.Message + "  " + e.StackTrace);
                 }
 
-                if (processresult && GblVal.IsFilesClosed && GblVal.IsCADClosed)
+                if (processresult && GblVal.IsFilesClosed && GblVal.IsCADClosed && ixderodir != null)
                 {
                     // The folder is probed for write access before deleting, so that a folder the
                     // user cannot delete shows a message and nothing is removed.
@@ -227,7 +227,7 @@ namespace TelmeNix
                 Thread.Sleep(1000);
                 thread = new Thread(() => { SetProgressBarValue(uiprogress, 100); });
                 thread.Start();
-                return ixderodir.FullName;
+                return ixderodir != null ? ixderodir.FullName : null;
             }
             return null;
         }
