@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.PeldeNia
 {
     /// <summary>
-    /// Issue 6: the installer's registry, registration-file and licence-period logic (no WPF),
+    /// The installer's registry, registration-file and licence-period logic (no WPF),
     /// run against Mono's file-backed registry in a temporary folder.
     /// </summary>
     [Collection("PeldeNia")]
