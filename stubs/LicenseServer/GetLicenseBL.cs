@@ -1,7 +1,7 @@
 // STAND-IN: the client of the product's licence server (ELdirektUI.GetLicenseBL). That server
 // can't be had here, so this stand-in answers every call as a server that refuses: it is never
 // reachable, hands no days, dates or keys out, upgrades no key and accepts no licence hand-back.
-// It is compiled into PeldeNia (005_PeldeNia/PeldeNia.csproj) and contacts nothing.
+// It is compiled into PeldeNia (PeldeNia/PeldeNia.csproj) and contacts nothing.
 namespace ELdirektUI
 {
     public class GetLicenseBL

@@ -99,7 +99,7 @@ namespace Tests.BATTEUICommands
         {
             Tests.PeldeNia.WpfStandIn.Use();
             lock (Tests.PeldeNia.WpfStandIn.Messages) wpfStart = Tests.PeldeNia.WpfStandIn.Messages.Count;
-            var sample = Path.Combine(Root, "001_BATTEUICommands", "sample");
+            var sample = Path.Combine(Root, "BATTEUICommands", "sample");
             Directory.CreateDirectory(Path.Combine(dir, "plotters"));
             foreach (var f in Directory.GetFiles(sample, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(Path.Combine(sample, "Plot")))) // not a sample run's plots
                 File.Copy(f, Path.Combine(dir, f.Substring(sample.Length + 1)));
