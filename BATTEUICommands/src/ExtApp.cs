@@ -778,10 +778,9 @@ namespace BATTEUICommands
                                                 foreach (var objId in blkRec)
                                                 {
                                                     var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                    if (mtext != null)
+                                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                    if (attdef != null)
                                                     {
-                                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                     }
                                                 }
@@ -884,10 +883,9 @@ namespace BATTEUICommands
                                             foreach (var objId in blkRec)
                                             {
                                                 var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                if (mtext != null)
+                                                var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                if (attdef != null)
                                                 {
-                                                    var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                     attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                 }
                                             }
@@ -1209,10 +1207,9 @@ namespace BATTEUICommands
                                                 foreach (var objId in blkRec)
                                                 {
                                                     var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                    if (mtext != null)
+                                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                    if (attdef != null)
                                                     {
-                                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                     }
                                                 }
@@ -1308,10 +1305,9 @@ namespace BATTEUICommands
                                             foreach (var objId in blkRec)
                                             {
                                                 var dbObj = tr.GetObject(objId, OpenMode.ForRead);
-                                                var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                if (mtext != null)
+                                                var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                if (attdef != null)
                                                 {
-                                                    var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                     attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                 }
                                             }
@@ -1425,10 +1421,9 @@ namespace BATTEUICommands
                                             foreach (var objId in blkRec)
                                             {
                                                 var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                if (mtext != null)
+                                                var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                if (attdef != null)
                                                 {
-                                                    var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                     attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                 }
                                             }
@@ -1525,10 +1520,9 @@ namespace BATTEUICommands
                                         foreach (var objId in blkRec)
                                         {
                                             var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                            var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                            if (mtext != null)
+                                            var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                            if (attdef != null)
                                             {
-                                                var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                 attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                             }
                                         }
@@ -1631,10 +1625,9 @@ namespace BATTEUICommands
                                                 foreach (var objId in blkRec)
                                                 {
                                                     var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                    if (mtext != null)
+                                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                    if (attdef != null)
                                                     {
-                                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                     }
                                                 }
@@ -1738,10 +1731,9 @@ namespace BATTEUICommands
                                                 foreach (var objId in blkRec)
                                                 {
                                                     var dbObj = tm.GetObject(objId, OpenMode.ForRead);
-                                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                                    if (mtext != null)
+                                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                                    if (attdef != null)
                                                     {
-                                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                                     }
                                                 }
@@ -1991,8 +1983,7 @@ namespace BATTEUICommands
                             var ss = psr.Value;
                             foreach (var id in ss.GetObjectIds())
                             {
-                                var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForRead);
-                                var br = rf;
+                                var br = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForRead);
                                 var attCol = br.AttributeCollection;
                                 foreach (ObjectId objId in attCol)
                                 {
@@ -2066,8 +2057,7 @@ namespace BATTEUICommands
                             var ss = psr.Value;
                             foreach (var id in ss.GetObjectIds())
                             {
-                                var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
-                                var blkRef = rf;
+                                var blkRef = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
                                 var attCol = blkRef.AttributeCollection;
                                 foreach (ObjectId objId in attCol)
                                 {
@@ -2169,8 +2159,7 @@ namespace BATTEUICommands
                         foreach (var id in ss.GetObjectIds())
                         {
                             iss = true;
-                            var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
-                            var br = rf;
+                            var br = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
                             selectedblock = br.Name;
                             var blkRecId = br.BlockTableRecord;
                             var blkRec = (BlockTableRecord)tr.GetObject(blkRecId, OpenMode.ForRead);
@@ -2179,10 +2168,9 @@ namespace BATTEUICommands
                                 foreach (var objId in blkRec)
                                 {
                                     var dbObj = tr.GetObject(objId, OpenMode.ForRead);
-                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                    if (mtext != null)
+                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                    if (attdef != null)
                                     {
-                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                     }
                                 }
@@ -2317,8 +2305,7 @@ namespace BATTEUICommands
                         var ss = psr.Value;
                         foreach (var id in ss.GetObjectIds())
                         {
-                            var rf = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
-                            var br = rf;
+                            var br = (BlockReference)tr.GetObject(id, DatabaseServices.OpenMode.ForWrite);
                             selectedblock = br.Name;
                             var blkRecId = br.BlockTableRecord;
                             var blkRec = (BlockTableRecord)tr.GetObject(blkRecId, OpenMode.ForRead);
@@ -2327,10 +2314,9 @@ namespace BATTEUICommands
                                 foreach (var objId in blkRec)
                                 {
                                     var dbObj = tr.GetObject(objId, OpenMode.ForRead);
-                                    var mtext = dbObj as Teigha.DatabaseServices.AttributeDefinition;
-                                    if (mtext != null)
+                                    var attdef = dbObj as Teigha.DatabaseServices.AttributeDefinition;
+                                    if (attdef != null)
                                     {
-                                        var attdef = (Teigha.DatabaseServices.AttributeDefinition)mtext;
                                         attKeyValuePair.Add(new KeyValuePair<string, string>(attdef.Tag, attdef.Prompt));
                                     }
                                 }
