@@ -915,9 +915,8 @@ namespace PeldeNia
                         LogBL.WriteLog("error in copying IxdeRo.dwt Ln 553" + ex.Message + " " + ex.StackTrace);
                     }
                 }
-                // InstallMode 0 is compared numerically here, while the other branches compare
-                // against InstallMode.Install. The else-if runs only when this condition is false.
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != 0 && Vars.IsRepairMode != InstallMode.UnInstall)
+                // The else-if runs only when this condition is false.
+                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
                 {
                     try
                     {
