@@ -29,7 +29,7 @@ namespace Tests.PeldeNia
                 Environment.SetEnvironmentVariable("ALLUSERSPROFILE", Path.Combine(Path.GetTempPath(), "peldenia-programdata"));
             MonoTempRegistry.Use();
             WpfStandIn.Use();
-            Vars.IsRepairMode = InstallMode.Install;
+            Vars.Mode = InstallMode.Install;
             Vars.EncryptPassword = Password;
         }
 

@@ -46,7 +46,7 @@ namespace Tests.PeldeNia
             Registry.CurrentUser.DeleteSubKeyTree(Vars.HKEY_CURRENT_USER_SETTINGS, false);
             Registry.Users.DeleteSubKeyTree("S-1-5-21-test", false);
             Registry.CurrentUser.DeleteSubKeyTree(CadKey + @"\Profiles", false);
-            Vars.IsRepairMode = InstallMode.Install;
+            Vars.Mode = InstallMode.Install;
             try { Directory.Delete(root, true); } catch (Exception) { }
         }
 
@@ -95,7 +95,7 @@ namespace Tests.PeldeNia
             foreach (string f in new[] { "IxdeRo DWG To MEGA PDF ACAD.pc3", "IxdeRo PDF Writer_acad_A3L.pc3", "Other.pc3" })
                 File_(plotters, f);
 
-            Vars.IsRepairMode = InstallMode.UnInstall; // as Avinstallera sets it
+            Vars.Mode = InstallMode.UnInstall; // as Avinstallera sets it
             TelmeNix.frmMain fm = new TelmeNix.frmMain();
             fm.Form1_Load(null, null);
             TelmeNix.GblVal.selectedVersion = Vars.vvsdirektVersion;
@@ -186,7 +186,7 @@ namespace Tests.PeldeNia
             // No other user hive during the copy: loading one (RegLoadKey) needs Windows' advapi32.
             foreach (string user in Registry.Users.GetSubKeyNames())
                 Registry.Users.DeleteSubKeyTree(user);
-            Vars.IsRepairMode = InstallMode.Repair;
+            Vars.Mode = InstallMode.Repair;
             Vars.RepairPath = inst;
             Vars.IxdeRopath = inst;
             try
@@ -195,7 +195,7 @@ namespace Tests.PeldeNia
                 Assert.Equal(acad, ((string[])Vars.acadList[0])[1]);
                 RunRepair();
             }
-            finally { Vars.IsRepairMode = InstallMode.Install; }
+            finally { Vars.Mode = InstallMode.Install; }
 
             Assert.False(File.Exists(Path.Combine(inst, Vars.vvsfilename + ".mnc")) || File.Exists(Path.Combine(inst, Vars.vvsfilename + ".cuix")));
             Assert.True(File.Exists(Path.Combine(inst, "eiutility.dll")));

@@ -42,7 +42,7 @@ namespace Tests.PeldeNia
             RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\PSOFT\progeCAD x64\R22", "CurDir", @"C:\Program Files\progeCAD 2022 Professional ENG");
             RFunct.WriteValue(Registry.LocalMachine, @"SOFTWARE\PSOFT\progeCAD x64\R22", "Version number", "22.0.10.6");
 
-            Vars.IsRepairMode = InstallMode.Install;
+            Vars.Mode = InstallMode.Install;
             Vars.Is64BitOperatingSystem = true;
             Vars.acadList = new ArrayList();
             new Regfun().DoReg();

@@ -18,7 +18,7 @@ namespace PeldeNia
         public Copyfile()
         {
         }
-        public static bool CopyValueFromRegistryAfterCleanup3xy()
+        public static bool CopyValueFromRegistryAfterCleanup()
         {
             string sidstring = string.Empty;
             FileInfo file11 = new FileInfo(Vars.ProgramData + "\\IxdeRo\\IxdeRo EL Ver4\\UserName.txt");

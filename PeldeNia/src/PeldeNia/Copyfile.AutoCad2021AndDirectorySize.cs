@@ -34,7 +34,7 @@ namespace PeldeNia
                     // A locked or in-use file during repair ends the whole process, since a
                     // partial repair is not continued; in a normal install only this file is
                     // skipped.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + Ex.Message, Vars.vvsdirektVersion,
                         MessageBoxButton.OK, MessageBoxImage.Error);

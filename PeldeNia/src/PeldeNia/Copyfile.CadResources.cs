@@ -38,7 +38,7 @@ namespace PeldeNia
                     // Only this branch looks at the install mode. In repair mode a locked file
                     // stops the setup with a Stop icon. In any other mode the file is skipped with
                     // a warning.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -124,7 +124,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -192,7 +192,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -261,7 +261,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -329,7 +329,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -397,7 +397,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -463,7 +463,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -529,7 +529,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -596,7 +596,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -664,7 +664,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -730,7 +730,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -798,7 +798,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -864,7 +864,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -932,7 +932,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -999,7 +999,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,
@@ -1066,7 +1066,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException errMsg)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + errMsg.Message,
                             Vars.vvsdirektVersion, System.Windows.MessageBoxButton.OK,

@@ -101,7 +101,7 @@ namespace PeldeNia
                     // In repair mode a locked file stops the whole setup process with exit code 0
                     // after the message; otherwise the old file is left as it is and the copy is
                     // skipped.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -115,7 +115,7 @@ namespace PeldeNia
                 }
                 catch (System.UnauthorizedAccessException)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         // In repair mode the message names the product being repaired; otherwise a
                         // generic CAD program text is shown.
@@ -194,7 +194,7 @@ namespace PeldeNia
                 {
                     // A locked file in repair mode ends the process; outside repair mode the file
                     // is skipped.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -265,7 +265,7 @@ namespace PeldeNia
                 {
                     // A locked file in repair mode ends the setup; otherwise this file is skipped
                     // and the old one stays.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -336,7 +336,7 @@ namespace PeldeNia
                 {
                     // In repair mode the message asks for open files to be closed, shows the full
                     // target path and then ends the process with exit code 0.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -402,7 +402,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -456,7 +456,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -520,7 +520,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -584,7 +584,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -638,7 +638,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -692,7 +692,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -747,7 +747,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         System.Environment.Exit(0);
@@ -804,7 +804,7 @@ namespace PeldeNia
                 catch (System.IO.IOException ex)
                 {
                     // A locked file in repair mode ends the setup; otherwise the file is skipped.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -869,7 +869,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -932,7 +932,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);
@@ -996,7 +996,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.syvetiaVersion, System.Windows.MessageBoxButton.OK, MessageBoxImage.Error);
                         System.Environment.Exit(0);

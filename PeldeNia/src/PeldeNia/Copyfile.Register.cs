@@ -121,7 +121,7 @@ namespace PeldeNia
                     rbl.DeSerialise1(Vars.IxdeRopath + @"\" + Vars.eldirektfilename + ".sys");
                     // False means nothing was carried over, so the trial is reset to 30
                     // unregistered days below.
-                    bool data = CopyValueFromRegistryAfterCleanup3xy();
+                    bool data = CopyValueFromRegistryAfterCleanup();
 
                     if (!data)
                     {

@@ -149,7 +149,7 @@ namespace PeldeNia
                                             @"Software\Wow6432Node\Bricsys\BricsCAD\v24",
                                        };
 
-            if (Vars.IsRepairMode == InstallMode.Repair)
+            if (Vars.Mode == InstallMode.Repair)
             {
                 FileInfo FI = new FileInfo(Vars.RepairPath + "\\" + Vars.vvsfilename + ".in");
                 if (FI.Exists)
@@ -253,7 +253,7 @@ namespace PeldeNia
         {
             try
             {
-                if (Vars.IsRepairMode == InstallMode.Install|| Vars.IsRepairMode == InstallMode.Repair)
+                if (Vars.Mode == InstallMode.Install|| Vars.Mode == InstallMode.Repair)
                 {
                     if (curKey.ToLower().Contains("x86"))
                     {
@@ -271,7 +271,7 @@ namespace PeldeNia
                     // "SOFTWARE\Autodesk\AutoCAD". Because Replace removes every occurrence of "\"
                     // plus that last segment, a segment repeated earlier in the path would also be
                     // removed.
-                    if (Vars.IsRepairMode == InstallMode.Install || Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Install || Vars.Mode == InstallMode.Repair)
                         curKey = curKey.Replace("\\" + curKey.Split('\\').LastOrDefault(), string.Empty);
                 }
 
@@ -632,7 +632,7 @@ namespace PeldeNia
 
             string fixProfileSubkey = keyName + @"\FixedProfile\General";
 
-            if (Vars.IsRepairMode != InstallMode.Install)
+            if (Vars.Mode != InstallMode.Install)
             {
                 // In non-install modes ENEWINSTALL is set to "0". The path has no user prefix, so
                 // the write targets a key directly under HKEY_USERS.
@@ -847,7 +847,7 @@ namespace PeldeNia
 
                 // Templates are copied only in repair or uninstall modes, never on a fresh
                 // install. Only the first ';'-separated template folder is used.
-                if (templatepath != null && templatepath != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                if (templatepath != null && templatepath != string.Empty && Vars.Mode != InstallMode.Install)
                 {
                     try
                     {
@@ -916,7 +916,7 @@ namespace PeldeNia
                     }
                 }
                 // The else-if runs only when this condition is false.
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
+                if (pcp != null && pcp != string.Empty && Vars.Mode != InstallMode.Install && Vars.Mode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -963,7 +963,7 @@ namespace PeldeNia
                     {
                     }
                 }
-                else if (pcp != null && pcp != string.Empty && Vars.IsRepairMode == InstallMode.UnInstall)
+                else if (pcp != null && pcp != string.Empty && Vars.Mode == InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1010,7 +1010,7 @@ namespace PeldeNia
 
                 // This branch runs in modes other than Install and UnInstall; the UnInstall
                 // else-if below handles uninstall.
-                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
+                if (psp != null && psp != string.Empty && Vars.Mode != InstallMode.Install && Vars.Mode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1042,7 +1042,7 @@ namespace PeldeNia
                     {
                     }
                 }
-                else if (psp != null && psp != string.Empty && Vars.IsRepairMode == InstallMode.UnInstall)
+                else if (psp != null && psp != string.Empty && Vars.Mode == InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1085,7 +1085,7 @@ namespace PeldeNia
 
             string fixProfileSubkey = keyName + @"\FixedProfile\General";
 
-            if (Vars.IsRepairMode != InstallMode.Install)
+            if (Vars.Mode != InstallMode.Install)
             {
                 RFunct.WriteValue(Registry.CurrentUser, fixProfileSubkey, "ENEWINSTALL", "0");
             }
@@ -1281,7 +1281,7 @@ namespace PeldeNia
                     }
                 }
 
-                if (templatepath != null && templatepath != string.Empty && Vars.IsRepairMode != InstallMode.Install)
+                if (templatepath != null && templatepath != string.Empty && Vars.Mode != InstallMode.Install)
                 {
                     try
                     {
@@ -1345,7 +1345,7 @@ namespace PeldeNia
                 }
                 // This block and the one at 1369 use the same condition, so a matching profile
                 // adds both sets of plot configuration paths.
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
+                if (pcp != null && pcp != string.Empty && Vars.Mode != InstallMode.Install && Vars.Mode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1436,7 +1436,7 @@ namespace PeldeNia
                     {
                     }
                 }
-                else if (pcp != null && pcp != string.Empty && Vars.IsRepairMode == InstallMode.UnInstall)
+                else if (pcp != null && pcp != string.Empty && Vars.Mode == InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1470,7 +1470,7 @@ namespace PeldeNia
                     }
                 }
 
-                if (pcp != null && pcp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
+                if (pcp != null && pcp != string.Empty && Vars.Mode != InstallMode.Install && Vars.Mode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1513,7 +1513,7 @@ namespace PeldeNia
                     {
                     }
                 }
-                else if (pcp != null && pcp != string.Empty && Vars.IsRepairMode == InstallMode.UnInstall)
+                else if (pcp != null && pcp != string.Empty && Vars.Mode == InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1556,7 +1556,7 @@ namespace PeldeNia
                     }
                 }
 
-                if (psp != null && psp != string.Empty && Vars.IsRepairMode != InstallMode.Install && Vars.IsRepairMode != InstallMode.UnInstall)
+                if (psp != null && psp != string.Empty && Vars.Mode != InstallMode.Install && Vars.Mode != InstallMode.UnInstall)
                 {
                     try
                     {
@@ -1612,7 +1612,7 @@ namespace PeldeNia
                     {
                     }
                 }
-                else if (psp != null && psp != string.Empty && Vars.IsRepairMode == InstallMode.UnInstall)
+                else if (psp != null && psp != string.Empty && Vars.Mode == InstallMode.UnInstall)
                 {
                     try
                     {

@@ -35,7 +35,7 @@ namespace PeldeNia
                 {
                     // A locked file (IOException) during repair stops the whole process. During a
                     // normal install the method returns, and this file is left as it was.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -97,7 +97,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -152,7 +152,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -207,7 +207,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -262,7 +262,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -317,7 +317,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         MessageBox.Show("Reparation av installation misslyckades " + ex.Message, Vars.vvsdirektVersion, MessageBoxButton.OK, MessageBoxImage.Error);
                         Environment.Exit(0);
@@ -374,7 +374,7 @@ namespace PeldeNia
                 catch (System.IO.IOException ex)
                 {
                     // Repair mode exits the process here, so no later files are copied.
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -429,7 +429,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -484,7 +484,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -539,7 +539,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -594,7 +594,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -649,7 +649,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);
@@ -704,7 +704,7 @@ namespace PeldeNia
                 }
                 catch (System.IO.IOException ex)
                 {
-                    if (Vars.IsRepairMode == InstallMode.Repair)
+                    if (Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fi.FullName);
                         Environment.Exit(0);

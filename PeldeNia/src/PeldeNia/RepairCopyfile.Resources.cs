@@ -39,7 +39,7 @@ namespace PeldeNia
                 {
                     // In repair mode a locked file ends the whole process with exit code 0 right
                     // after the message. No later file in the run gets copied.
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         // The full path is shown so the user knows which file to close. This
                         // branch uses the Windows Forms box, while the other branches use the WPF
@@ -62,7 +62,7 @@ namespace PeldeNia
                     // Access denied is handled apart from other errors. It never exits the
                     // process; it sets Vars.UnInstallResult to false so the failure can be seen
                     // after the method returns.
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         // Vars.ProductToRepair names the program that must be closed before trying
                         // again.
@@ -152,7 +152,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -218,7 +218,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         // As in readRes, a locked file in repair mode ends the process here with
@@ -281,7 +281,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -339,7 +339,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -397,7 +397,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -455,7 +455,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -513,7 +513,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -570,7 +570,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -628,7 +628,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -687,7 +687,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -744,7 +744,7 @@ namespace PeldeNia
                 {
                     // In repair mode a locked file is reported as a failed repair with an error
                     // icon, and then the process exits with code 0.
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show(messageBoxText: "Reparation av installation misslyckades " + ex.Message, caption: Vars.syvetiaVersion, button: System.Windows.MessageBoxButton.OK, icon: System.Windows.MessageBoxImage.Hand);
                         System.Environment.Exit(0);
@@ -806,7 +806,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -864,7 +864,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.Forms.MessageBox.Show("Innan avinstallation av IxdeRo EL måste öppna filer stängas. " + fo.FullName);
                         System.Environment.Exit(0);
@@ -924,7 +924,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show(messageBoxText: "Reparation av installation misslyckades " + ex.Message, caption: Vars.syvetiaVersion, button: System.Windows.MessageBoxButton.OK, icon: System.Windows.MessageBoxImage.Hand);
                         System.Environment.Exit(0);
@@ -982,7 +982,7 @@ namespace PeldeNia
                 }
                 catch (IOException ex)
                 {
-                    if (PeldeNia.Vars.IsRepairMode == InstallMode.Repair)
+                    if (PeldeNia.Vars.Mode == InstallMode.Repair)
                     {
                         System.Windows.MessageBox.Show(messageBoxText: "Reparation av installation misslyckades " + ex.Message, caption: Vars.syvetiaVersion, button: System.Windows.MessageBoxButton.OK, icon: System.Windows.MessageBoxImage.Hand);
                         System.Environment.Exit(0);

@@ -192,7 +192,7 @@ namespace PeldeNia
 
             // In repair mode the selection made earlier is kept and not overwritten from this
             // page.
-            if (Vars.IsRepairMode != InstallMode.Repair) // For Repair Process
+            if (Vars.Mode != InstallMode.Repair) // For Repair Process
             {
                 Vars.checkedIndex = new System.Collections.ArrayList();
                 for (int i = 0; i < chklbx.Items.Count; i++)
@@ -299,7 +299,7 @@ namespace PeldeNia
 
             // Rebuilt here and not only on unload, because the process check below reads
             // checkedIndex straight away.
-            if (Vars.IsRepairMode != InstallMode.Repair) // For Repair Process
+            if (Vars.Mode != InstallMode.Repair) // For Repair Process
             {
                 Vars.checkedIndex = new System.Collections.ArrayList();
                 for (int i = 0; i < chklbx.Items.Count; i++)

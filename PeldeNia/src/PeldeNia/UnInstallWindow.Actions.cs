@@ -234,7 +234,7 @@ namespace PeldeNia
             griduninstallprogress.Visibility = Visibility.Visible;
             lblUninstallProgress.Content = "Avinstallerar " + Vars.vvscaption + "…";
             progressBarUninstall.Value = 0;
-            Vars.IsRepairMode = InstallMode.UnInstall;
+            Vars.Mode = InstallMode.UnInstall;
             Dispatcher dispatcher = Dispatcher;
             AsyncUnInstall caller = new AsyncUnInstall(UnInstall);
             caller.BeginInvoke(dispatcher, ar =>
@@ -283,7 +283,7 @@ namespace PeldeNia
             RowIndex = 1;
             showRetry();
             DisableButtons();
-            Vars.IsRepairMode = InstallMode.Repair;
+            Vars.Mode = InstallMode.Repair;
             Vars.RepairPath = IxdeRoInstallationpath;
             Vars.IxdeRopath = IxdeRoInstallationpath;
             new Regfun().DoReg();

@@ -67,7 +67,7 @@ namespace PeldeNia
         public static string SupportPassword = string.IsNullOrEmpty(ConfigurationManager.AppSettings["SupportPassword"]) ? null : ConfigurationManager.AppSettings["SupportPassword"];
 
         // Install and licence state.
-        public static InstallMode IsRepairMode = InstallMode.Install;
+        public static InstallMode Mode = InstallMode.Install;
         public static bool Is64BitOperatingSystem = Environment.Is64BitOperatingSystem;
         public static bool isElevated;
         public static bool showlicterms;

@@ -322,11 +322,11 @@ namespace TelmeNix
 
                 // Install mode is set only for the duration of regfun.DoReg and is put back to
                 // UnInstall straight after, so later code still runs in uninstall mode.
-                Vars.IsRepairMode = InstallMode.Install;
+                Vars.Mode = InstallMode.Install;
 
                 regfun.DoReg();
 
-                Vars.IsRepairMode = InstallMode.UnInstall;
+                Vars.Mode = InstallMode.UnInstall;
 
                 string[] acadtemp = null;
 
