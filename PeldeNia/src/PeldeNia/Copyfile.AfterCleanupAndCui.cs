@@ -336,6 +336,15 @@ namespace PeldeNia
             if (Cpy.Exists(Vars.IxdeRopath.ToString() + "\\" + Vars.vvsfilename + ".cuix"))
                 Cpy.Delete(Vars.IxdeRopath.ToString() + "\\" + Vars.vvsfilename + ".cuix");
         }
+        /// <summary>
+        /// LISP that adds the install folder (given with doubled backslashes) to TRUSTEDPATHS
+        /// unless it is already listed.
+        /// </summary>
+        internal static string TrustInstallFolder(string lispPath)
+        {
+            string folder = lispPath.TrimEnd('\\');
+            return "(if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + folder + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + folder + "\")))";
+        }
         public static void setFileReadOnly(FileInfo file)
         {
             FileAttributes attributes = File.GetAttributes(file.FullName); // Get existing attributes

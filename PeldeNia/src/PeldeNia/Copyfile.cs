@@ -680,7 +680,7 @@ namespace PeldeNia
                                 // listed years the install folder is added to TRUSTEDPATHS, so the
                                 // loader's files load without trusted-location prompts. A new
                                 // release year has to be added to this list.
-                                swa.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\") (= (substr (ver) 13 4) \"2024\")) (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
+                                swa.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\") (= (substr (ver) 13 4) \"2024\")) " + TrustInstallFolder(directorypathnew) + ") ");
                                 swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 swa.WriteLine("(if (= loaded nil)");
                                 // The menu loads only when both the UI library and the .mnu file
@@ -836,7 +836,7 @@ namespace PeldeNia
                         swa.WriteLine("    )");
                         swa.WriteLine("  )");
                         // The install folder is added to TRUSTEDPATHS only when the version string reports 2014.
-                        swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
+                        swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") " + TrustInstallFolder(directorypathnew) + ") ");
                         swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                         swa.WriteLine("(if (= loaded nil)");
                         swa.WriteLine("(if (and (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + directorypathnew + Vars.vvsfilename + ".mnu\")) (command \"_menuload\" \"" + directorypathnew + Vars.vvsfilename + ".mnu\") (if (or (= (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -1145,7 +1145,7 @@ namespace PeldeNia
                                 swa.WriteLine("        (close unloadfile)");
                                 swa.WriteLine("    )");
                                 swa.WriteLine("  )");
-                                swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + directorypathnew.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + directorypathnew.TrimEnd('\\') + "\")))) ");
+                                swa.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") " + TrustInstallFolder(directorypathnew) + ") ");
                                 swa.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 swa.WriteLine("(if (= loaded nil)");
                                 swa.WriteLine("(if (and (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + directorypathnew + Vars.vvsfilename + ".cui\")) (command \"_menuload\" \"" + directorypathnew + Vars.vvsfilename + ".cui\") (if (or (= (findfile \"" + sArray[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");

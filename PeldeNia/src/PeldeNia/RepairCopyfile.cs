@@ -677,7 +677,7 @@ namespace PeldeNia
                                 // Characters 13 to 16 of (ver) hold the release year. The install
                                 // folder is added to TRUSTEDPATHS only for the years listed, so
                                 // loading of the add-on is not blocked there.
-                                sw.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\")) (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + add.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + add.TrimEnd('\\') + "\")))) ");
+                                sw.WriteLine(" (if (or (= (substr (ver) 13 4) \"2014\") (= (substr (ver) 13 4) \"2015\") (= (substr (ver) 13 4) \"2016\") (= (substr (ver) 13 4) \"2017\") (= (substr (ver) 13 4) \"2018\") (= (substr (ver) 13 4) \"2019\") (= (substr (ver) 13 4) \"2020\") (= (substr (ver) 13 4) \"2021\") (= (substr (ver) 13 4) \"2022\") (= (substr (ver) 13 4) \"2023\")) " + Copyfile.TrustInstallFolder(add) + ") ");
                                 sw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 sw.WriteLine("(if (= loaded nil)");
                                 // The menu is loaded only when both the UI DLL and the .mnu exist.
@@ -828,7 +828,7 @@ namespace PeldeNia
                         zwsw.WriteLine("    )");
                         zwsw.WriteLine("  )");
                         // Only the 2014 year string adds the install folder to TRUSTEDPATHS here.
-                        zwsw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + zwadd.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + zwadd.TrimEnd('\\') + "\")))) ");
+                        zwsw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") " + Copyfile.TrustInstallFolder(zwadd) + ") ");
                         zwsw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                         zwsw.WriteLine("(if (= loaded nil)");
                         zwsw.WriteLine("(if (and (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + zwadd + Vars.vvsfilename + ".mnu\")) (command \"_menuload\" \"" + zwadd + Vars.vvsfilename + ".mnu\") (if (or (= (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
@@ -1156,7 +1156,7 @@ namespace PeldeNia
                                 sw.WriteLine("        (close unloadfile)");
                                 sw.WriteLine("    )");
                                 sw.WriteLine("  )");
-                                sw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") (if (not (wcmatch (strcase (getvar \"TRUSTEDPATHS\")) (strcase \"*" + spath.TrimEnd('\\') + "*\"))) (setvar \"TRUSTEDPATHS\" (strcat (getvar \"TRUSTEDPATHS\") \";" + spath.TrimEnd('\\') + "\")))) ");
+                                sw.WriteLine(" (if (= (substr (ver) 13 4) \"2014\") " + Copyfile.TrustInstallFolder(spath) + ") ");
                                 sw.WriteLine("(setq loaded (menugroup \"eld2\"))");
                                 sw.WriteLine("(if (= loaded nil)");
                                 sw.WriteLine("(if (and (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") (findfile \"" + spath + Vars.vvsfilename + ".cui\")) (command \"_menuload\" \"" + spath + Vars.vvsfilename + ".cui\") (if (or (= (findfile \"" + cadpath[1].Replace("\\", "\\\\") + Vars.vvsfilename + "UI.dll\") nil)) (if (menugroup \"eld2\") (command \"_menuunload\" \"eld2\"))))");
