@@ -547,9 +547,9 @@ namespace DalbeLor
                 {
                     Systeminstallningen sg = new Systeminstallningen();
                     DialogResult dlgRes = sg.ShowDialog();
-                    // A No answer in the confirmation dialog cancels; any other result goes on to
-                    // delete.
-                    if (dlgRes == DialogResult.No)
+                    // Only a Yes answer in the confirmation dialog goes on to delete; No, or
+                    // closing the dialog, cancels.
+                    if (dlgRes != DialogResult.Yes)
                     {
                         sg.Close();
                     }

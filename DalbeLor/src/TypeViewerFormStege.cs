@@ -752,8 +752,8 @@ namespace DalbeLor
                 Systeminstallningen frmSave = new Systeminstallningen();
                 DialogResult dialogResult = frmSave.ShowDialog();
 
-                // Any result other than No, including Cancel, goes ahead with the delete.
-                if (dialogResult == DialogResult.No)
+                // Only Yes goes ahead with the delete; No, or closing the dialog, keeps the rows.
+                if (dialogResult != DialogResult.Yes)
                 {
                     frmSave.Close();
                 }

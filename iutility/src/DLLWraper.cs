@@ -804,12 +804,12 @@ namespace iutility
             // get selected line or polylinje and offset it
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
             if (icadObject == null) return;
-            StringBuilder sbhandle = new StringBuilder();
+            StringBuilder sbhandle = new StringBuilder(1024);
             //EL_HANDLE_TO_OFFSET
             DLLWraper.Invokesds_getenv("EL_HANDLE_TO_OFFSET", sbhandle);
 
 
-            StringBuilder sbofsetdistanceo = new StringBuilder();
+            StringBuilder sbofsetdistanceo = new StringBuilder(1024);
             DLLWraper.Invokesds_getenv("EL_OFFSET_DISTANCE", sbofsetdistanceo);
 
             Object objHandle = icadObject.ActiveDocument.HandleToObject(sbhandle.ToString());
@@ -822,12 +822,12 @@ namespace iutility
             // get selected line or polylinje and offset it
             IntelliCAD.Application icadObject = ConnectToComHost(Process.GetCurrentProcess().Id);
             if (icadObject == null) return;
-            StringBuilder sbhandle = new StringBuilder();
+            StringBuilder sbhandle = new StringBuilder(1024);
             //EL_HANDLE_TO_OFFSET
             DLLWraper.Invokesds_getenv("EL_HANDLE_TO_OFFSET", sbhandle);
 
 
-            StringBuilder sbofsetdistanceo = new StringBuilder();
+            StringBuilder sbofsetdistanceo = new StringBuilder(1024);
             DLLWraper.Invokesds_getenv("EL_OFFSET_DISTANCE", sbofsetdistanceo);
 
             // Same as OffsetCurve except for the negated distance, which puts the copy on the

@@ -250,6 +250,13 @@ namespace Tests.DalbeLor
             List(Commands.LadderPalette).Items[2].Checked = true;
             Assert.Equal(new[] { "Radera" }, Dialogs(() => Menu(Commands.LadderPalette, "Radera"), Click("Nej")));
             Assert.Equal(3, Rows(Commands.LadderPalette).Length);
+            // Closing the dialog (Cancel) keeps the rows too, in both palettes.
+            Dialogs(() => Menu(Commands.LadderPalette, "Radera"));
+            Assert.Equal(3, Rows(Commands.LadderPalette).Length);
+            Commands.ViewTypeRanna(Rb("100x1:Höger:2d:Ränna"));
+            List(Commands.RannaPalette).Items[0].Checked = true;
+            Dialogs(() => Menu(Commands.RannaPalette, "Radera"));
+            Assert.Single(GblVal.listsizesranna2d);
             Dialogs(() => Menu(Commands.LadderPalette, "Radera"), Click("Ja"));
             Assert.Equal(new[] { "200x2|Vänster|Smal" }, Rows(Commands.LadderPalette));
             Assert.Equal(new[] { "200x2:Vänster:2d:Smal" }, Strings(GblVal.listsizes2d));
